@@ -283,7 +283,7 @@ WHERE        (Table_IncomingEmail.Down_Server = @Down_Server) AND (Table_Incomin
                     messages = messages.Trim(new char[] { ',' });
                     switch (folder.Account.ServerTypeIncoming)
                     {
-                        case EasyEmailClient.C_Email.AccountType.IMAP4:
+                        case EasyEmailClient.C_Email.AccountType.IMAP:
 
                             _email.DeleteMessageIMAP(folder, true, messages, true);
                             _emailReadCounter.EmailDeletedCount += 1;
@@ -650,13 +650,13 @@ WHERE        (Table_IncomingEmail.Down_Server = @Down_Server) AND (Table_Incomin
                 }
 
 
-                if (args.Args.AccountType == EasyEmailClient.C_Email.AccountType.IMAP4)
+                if (args.Args.AccountType == EasyEmailClient.C_Email.AccountType.IMAP)
                 {
                     try
                     {//pokud je to imap, prvne zjisti, zda uz tuto zpravu mame v databazi
 
                         C_EmailRead.C_MessageExistsArgs margs = new C_EmailRead.C_MessageExistsArgs(
-                            EasyEmailClient.C_Email. AccountType.IMAP4
+                            EasyEmailClient.C_Email. AccountType.IMAP
                             , args.Folder.Account.ServerIncoming
                             , args.Folder.Account.LoginNameToLowerShort
                             , args.Folder.FolderId

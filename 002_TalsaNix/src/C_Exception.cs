@@ -95,7 +95,7 @@ public class C_Exception : TalsaNix.I_Form
                 {
                     //Could not load file or assembly 'System.Core, Version=3.5.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089' 
                     //or one of its dependencies. The located assembly's manifest definition does not match the assembly reference. (Exception from HRESULT: 0x80131040)
-                    if (Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToLower() == "sk" | Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToLower() == "cz")
+                    if (Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToLower() == "sk" | Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToLower() == "cs")
                     {
                         _exception = new Exception("Skontrolujte, prosím, či máte povolený .NET Framework 3.5.", _exception);
                     }

@@ -11,7 +11,7 @@ using System.Text;
 using System.Windows.Forms;
 using SoldeDex;
 using EasyEmailClassLibrary;
-using SoldeDex.C_HtmlEmail;
+using static SoldeDex.C_HtmlEmail;
 using HtmlEditorClassLibrary;
 
 
@@ -570,7 +570,7 @@ namespace TalsaNix
                 string bodySearch = null;
                 // Uses the non-short-circuit |. Both comparisons are cheap and have no side
                 // effects, so the result matches ||.
-                if (emailContent.MessageMode == MessageModeEnum.Html | emailContent.MessageMode == MessageModeEnum.HtmlAndText)
+                if (emailContent.MessageMode == MessageModeEnum.Html | emailContent.MessageMode == MessageModeEnum.TextHtml)
                 {
                     // Camp_BodySearch holds a tag-free, single-spaced copy of the body for text
                     // search. Example: "<p>Hi\r\n  there</p>" becomes "Hi there".

@@ -211,7 +211,7 @@ namespace TalsaNix
             this.CancelButton = this.buttonCancel;
             this.Controls.Add(this.panelWordSettings);
             this.Name = "FormCommandWordsEdit";
-            this.ShowFormFirst_IForm += new UsLibMetro.I_Form.ShowFormFirstFormHandler(this.FormCommandWordsEdit_ShowFormFirst_IForm);
+            this.ShowFormFirst_IForm += new TalsaNix.I_Form.ShowFormFirstFormHandler(this.FormCommandWordsEdit_ShowFormFirst_IForm);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormCommandWordsEdit_FormClosing);
             this.Resize += new System.EventHandler(this.FormCommandWordsEdit_Resize);
             this.panelWordSettings.ResumeLayout(false);

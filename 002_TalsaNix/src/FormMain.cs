@@ -14,11 +14,8 @@ using System.Data.SqlClient;
 using System.IO;
 using UsLibWeb;
 using EasyEmailClient;
-using UpdateLib;
-using MetroStyle;
 using UsLibMetroAppMessage;
 using C_UsLibPublic;
-using CoreLibEncoding;
 using System.Diagnostics;
 using TalsaNix.Properties;
 
@@ -732,8 +729,8 @@ SELECT COUNT(*) CNT FROM Table_IncomingEmail
 
                 if (Settings.Default.ShowAppCloseDialog &&
                     I_MessageBox.Show(I_Functions.getResourceString("CloseApplicationDialog"),
-                        Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) ==
-                    DialogResult.No)
+                        Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) !=
+                    DialogResult.Yes)
                     e.Cancel = true;
 
                 if (!e.Cancel)
@@ -777,7 +774,7 @@ SELECT COUNT(*) CNT FROM Table_IncomingEmail
                                             fileName,
                                             "TalsaNixBackup_{0}.BAK",
                                             Program.Options.AutoBackup.OnePerDay,
-                                            Program.Options.AutoBackup.BackupLimit);
+                                            Program.Options.AutoBackup.DeleteOld ? Program.Options.AutoBackup.BackupLimit : int.MaxValue);
                                     }
                                     catch
                                     {

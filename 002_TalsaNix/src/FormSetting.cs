@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
@@ -10,10 +11,8 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Resources;
 using System.Runtime.InteropServices;
-using UsLibFilter;
 using UsLibMetro;
 using SoldeDex;
-using UsLibPublic;
 
 
 namespace TalsaNix

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SoldeDex;
-using UsLibWinForms;
 
 #endregion
 namespace TalsaNix {
@@ -52,7 +51,7 @@ namespace TalsaNix {
 		public FormSettingPop3Imap() {
             try {
 				InitializeComponent();
-                UsLibWinForms.I_FormUtils.SetColorLineOnControl(this, panelIncoming);
+                I_FormUtils.SetColorLineOnControl(this, panelIncoming);
 
 				// Every later step indexes this row, so the dialog needs a current account row
 				// before it is opened.

@@ -1,4 +1,3 @@
-using C_CryptedResource;
 using EasyEmailClient;
 using TalsaNix.Properties;
 using System;

@@ -6,12 +6,12 @@ using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Net.Mail;
 using System.Runtime.InteropServices;
-using C_EmailEditor;
+using static SoldeDex.C_EmailEditor;
 using LumiSoft.Net.IMAP.Client;
 using LumiSoft.Net.Mail;
 using FirebirdSql.Data.FirebirdClient;
 using System.Web;
-using C_DataModulSubscriber;
+using static TalsaNix.C_DataModulSubscriber;
 
 namespace TalsaNix
 {

@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormAddressList : I_Form
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormAddressListEdit : I_Form
+    {
+    }
+}

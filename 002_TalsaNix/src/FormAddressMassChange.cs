@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormAddressMassChange : I_Form
+    {
+    }
+}

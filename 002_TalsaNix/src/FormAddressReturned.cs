@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormAddressReturned : I_Form
+    {
+    }
+}

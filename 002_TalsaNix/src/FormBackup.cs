@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormBackup : I_Form
+    {
+    }
+}

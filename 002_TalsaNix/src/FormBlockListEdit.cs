@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormBlockListEdit : I_Form
+    {
+    }
+}

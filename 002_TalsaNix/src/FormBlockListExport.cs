@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormBlockListExport : I_Form
+    {
+    }
+}

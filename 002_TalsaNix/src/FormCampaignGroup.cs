@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormCampaignGroup : I_Form
+    {
+    }
+}

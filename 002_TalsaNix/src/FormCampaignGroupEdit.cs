@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormCampaignGroupEdit : I_Form
+    {
+    }
+}

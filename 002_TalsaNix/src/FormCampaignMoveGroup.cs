@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormCampaignMoveGroup : I_Form
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormDBConnection : I_Form
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormEmailAnalyser : I_Form
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormMessageLink : I_Form
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormScriptSetting : I_Form
+    {
+    }
+}

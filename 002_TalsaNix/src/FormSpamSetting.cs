@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormSpamSetting : I_Form
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormStatistics : I_Form
+    {
+    }
+}

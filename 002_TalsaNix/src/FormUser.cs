@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormUser : I_Form
+    {
+    }
+}

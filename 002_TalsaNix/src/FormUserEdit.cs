@@ -1,0 +1,6 @@
+namespace TalsaNix
+{
+    public class FormUserEdit : I_Form
+    {
+    }
+}
