@@ -3,4 +3,4 @@
 set -euo pipefail
 cd "$(dirname "$0")/../.."
 bash tests/hosts/dovecot.sh
-bash stubs/SqlServer/start.sh /tmp/talsanix-test-sql "${TALSANIX_PG_PORT:-15433}" "${TALSANIX_SQL_PORT:-14331}" sa TalsaNix
+bash stubs/SqlServer/start.sh "${TALSANIX_SQL_DIR:-/tmp/talsanix-test-sql}" "${TALSANIX_PG_PORT:-15433}" "${TALSANIX_SQL_PORT:-14331}" sa TalsaNix
