@@ -38,5 +38,20 @@ namespace TalsaNix.Tests
                 ProgramFixture.Start(ProgramFixture.ConnectionString(ProgramFixture.Database));
             }
         }
+
+        [Fact]
+        public void ClosingAsksTheQuestionThatTheSettingAsksFor()
+        {
+            Properties.Settings.Default.ShowAppCloseDialog = true;
+            Program.FormMain.Show();
+            using (var dialogs = new Dialogs(System.Windows.Forms.DialogResult.No))
+            {
+                while (I_FormUtils.openFormsOrder.Count > 0)
+                    I_FormUtils.CloseActualForm();
+                Program.FormMain.Close();
+                Assert.Contains(dialogs.Shown, t => t.Contains(I_Functions.getResourceString("CloseApplicationDialog")));
+            }
+            Assert.False(Program.FormMain.IsDisposed);
+        }
     }
 }

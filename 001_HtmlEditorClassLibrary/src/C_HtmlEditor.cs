@@ -485,8 +485,9 @@ namespace HtmlEditorClassLibrary
             get
             {
                 // In edit mode this is the browser's live markup. In read-only mode it is the
-                // stored text after the ContentEditable rewrite, or "" when null.
-                if (!_readOnly)
+                // stored text after the ContentEditable rewrite, or "" when null. Without a browser
+                // engine (Mono) there is no document, and the stored text is returned in both modes.
+                if (!_readOnly && webBrowserEditor.Document != null)
                 {
                     return webBrowserEditor.DocumentText;
                 }

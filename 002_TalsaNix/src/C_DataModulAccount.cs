@@ -47,7 +47,10 @@ namespace TalsaNix
                 {
                     if (row.RowState == DataRowState.Deleted)
                         continue;
-                    C_Folder folder = new C_Folder(new C_Account(), null, 0, 0, "inbox", "inbox", '/', new string[0]);
+                    // The folder id (Down_FolderUid) keeps apart the stored messages of accounts with the same server and login.
+                    byte[] key = new Guid(row["Pop_GUID"].ToString()).ToByteArray();
+                    int folderId = (BitConverter.ToInt32(key, 0) ^ BitConverter.ToInt32(key, 4) ^ BitConverter.ToInt32(key, 8) ^ BitConverter.ToInt32(key, 12)) & int.MaxValue;
+                    C_Folder folder = new C_Folder(new C_Account(), null, folderId, 0, "inbox", "inbox", '/', new string[0]);
                     SoldeDex.C_FolderTable.LoadFromRow(folder, row);
                     string password = Global_FunLib.GetFieldValueString(row, "Pop_Password");
                     if (!string.IsNullOrEmpty(password))

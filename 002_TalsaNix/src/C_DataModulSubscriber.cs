@@ -748,6 +748,8 @@ VALUES ";
 
                             string selmd = "Select Subs_GUID From Table_Subscriber Where Subs_GUID='" + subsGuid.ToString("N") + "' ";
                             selmd += " OR Subs_Email = @Email";
+                            // The row's own GUID first: an e-mail changed to another subscriber's is then refused by IX_SubsEmail
+                            selmd += " ORDER BY CASE WHEN Subs_GUID='" + subsGuid.ToString("N") + "' THEN 0 ELSE 1 END";
 
                             cmd.CommandText = selmd;
 
@@ -815,9 +817,9 @@ VALUES ";
                         }
                     }
 
-                    if (sqlInsertVals != null)
+                    if (sqlInsertVals != "")
                         sqlInsert += sqlInsertVals.TrimEnd(new char[] { ',', ' ' }); else
-                        sqlInsertVals = "";
+                        sqlInsert = "";
 
                     try
                     {

@@ -63,12 +63,18 @@ namespace TalsaNix
         }
     }
 
-    /// <summary>A page of campaigns for the list; Address_List holds the names of their lists.</summary>
+    /// <summary>
+    /// A page of campaigns for the list; Address_List holds the names of their lists. The columns the
+    /// list shows are there before the first fill, because Mono's grid binds only the columns its
+    /// data has when it is bound.
+    /// </summary>
     public class C_DataSetCampaignView : C_DataSetBase
     {
         public C_DataSetCampaignView() : base("DataSetCampaignView")
         {
-            AddTable("Table_Campaign", "Camp_GUID", typeof(string), "Address_List", typeof(string));
+            AddTable("Table_Campaign", "Camp_GUID", typeof(string), "Address_List", typeof(string), "RowNum", typeof(long), "Camp_ID", typeof(int),
+                "Camp_Name", typeof(string), "Camp_Number", typeof(string), "Camp_DateCreated", typeof(DateTime), "Camp_DateSchedule", typeof(DateTime),
+                "Camp_DateLastRun", typeof(DateTime), "Camp_DateModified", typeof(DateTime), "Camp_FromEmail", typeof(string), "Camp_FromName", typeof(string));
         }
 
         public C_DataSetCampaignView(IContainer container) : this()

@@ -42,10 +42,21 @@ namespace TalsaNix
             container.Add(this);
         }
 
+        private DataRow _currentComputerRow;
+
         /// <summary>
-        /// This computer's row, as C_DataModulComputer.RegisterComputer returns it.
+        /// This computer's row, as C_DataModulComputer.RegisterComputer returns it; a computer left in
+        /// scheduling mode (Set_Value "True") is the scheduler and starts in that mode again.
         /// </summary>
-        public DataRow CurrentComputerRow { get; set; }
+        public DataRow CurrentComputerRow
+        {
+            get { return _currentComputerRow; }
+            set
+            {
+                _currentComputerRow = value;
+                IsScheduler = value != null && string.Equals(Convert.ToString(value["Set_Value"]), bool.TrueString, StringComparison.OrdinalIgnoreCase);
+            }
+        }
 
         /// <summary>
         /// The campaign being run now; null between runs.

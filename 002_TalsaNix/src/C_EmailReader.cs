@@ -62,6 +62,7 @@ namespace TalsaNix
         public C_EmailReader(List<C_Folder> folders, C_DataModul dataModul, DateTime dateCommandFrom, bool processMessageBody, bool processReturnedMessages)
         {
             _processReturnBackMessages = processReturnedMessages;
+            _processMessageBodiesEnabled = processMessageBody;
             _dataModul = dataModul;
             if (_dataModul != null)
             {
@@ -80,9 +81,10 @@ namespace TalsaNix
             {
                 //get head of return back messages
                 C_Mime.AddReturnBackHeads(_returnBackHeadItems);
-                if (folders != null && folders[0].Account != null)
+                foreach (C_Folder folder in folders ?? new List<C_Folder>())
                 {
-                    C_Account acc = folders[0].Account;
+                    C_Account acc = folder.Account;
+                    _tabPop.Clear();
                     strCommand = "Select * From Table_Pop Where Pop_Server=@Pop_Server And Pop_LoginName=@Pop_LoginName ";
                     System.Data.Common.DbDataAdapter daPop = C_DataModul.CreateDataAdapter(strCommand, _dataModul.DbConnection);
                     AddDbParameter(daPop.SelectCommand, "Pop_Server", acc.ServerIncoming);
@@ -102,7 +104,7 @@ namespace TalsaNix
                                     int indx = sLine.IndexOf(':');
                                     if (indx >= 0)
                                     {
-                                        C_Mime.C_ReturnBackHead retBackHead = new C_Mime.C_ReturnBackHead(sLine.Substring(0, indx + 1), sLine.Substring(indx + 1), false, null);
+                                        C_Mime.C_ReturnBackHead retBackHead = new C_Mime.C_ReturnBackHead(sLine.Substring(0, indx + 1), sLine.Substring(indx + 1), false, acc);
                                         _returnBackHeadItems.Add(retBackHead);
                                     }
                                 }
@@ -189,7 +191,7 @@ namespace TalsaNix
                 DataTable tabIncomingEmail = new DataTable("Table_IncomingEmail");
                 daIncoming.Fill(tabIncomingEmail);
 
-                _emailReadCounter.ProcessedEmailFromDB = tabIncomingEmail.Rows.Count;
+                _emailReadCounter.ProcessedEmailFromDB += tabIncomingEmail.Rows.Count;
 
 
 
@@ -286,12 +288,12 @@ WHERE        (Table_IncomingEmail.Down_Server = @Down_Server) AND (Table_Incomin
                         case EasyEmailClient.C_Email.AccountType.IMAP:
 
                             _email.DeleteMessageIMAP(folder, true, messages, true);
-                            _emailReadCounter.EmailDeletedCount += 1;
+                            _emailReadCounter.EmailDeletedCount += _serverDeleteMessages.Count;
                             break;
                         default:
 
                             _email.DeleteMessagesPOP3(folder, _serverDeleteMessages);
-                            _emailReadCounter.EmailDeletedCount += 1;
+                            _emailReadCounter.EmailDeletedCount += _serverDeleteMessages.Count;
                             break;
                     }
                 }
@@ -375,7 +377,13 @@ WHERE        (Table_IncomingEmail.Down_Server = @Down_Server) AND (Table_Incomin
                 _storedMessages = new List<string>();
                 _serverMessages = new List<string>();
                 _serverDeleteMessages = new List<string>();
-
+                _downloadImapMessagesBodyUid = new List<string>();
+                if (_processReturnBackMessages)
+                {// the built-in rules and the folder's own account's
+                    List<C_Mime.C_ReturnBackHead> heads = new List<C_Mime.C_ReturnBackHead>();
+                    C_Mime.AddReturnBackHeads(heads);
+                    heads.AddRange(_returnBackHeadItems.Where(h => h.Tag == folder.Account));
+                }
 
 
                 //zjisti, jake emaily jsou ulozeny v databazi a oznac je k destrukci, pokud jiz nejsou na serveru
@@ -385,7 +393,7 @@ WHERE        (Table_IncomingEmail.Down_Server = @Down_Server) AND (Table_Incomin
                 strCommand += " AND Down_FolderUid = @Down_FolderUid ";
                 strCommand += " AND (Down_Delete is null OR Down_Delete = 0) ";
 
-                if (_dataModul.DbConnection.State == ConnectionState.Open)
+                if (_dataModul.DbConnection.State != ConnectionState.Open)
                 {
                     _dataModul.ReOpen();
                 }
@@ -394,7 +402,7 @@ WHERE        (Table_IncomingEmail.Down_Server = @Down_Server) AND (Table_Incomin
                 AddDbParameter(da1.SelectCommand, "Down_LoginName", folder.Account.LoginNameToLowerShort);
                 AddDbParameter(da1.SelectCommand, "Down_FolderUid", folder.FolderId);
                 DataTable tab = new DataTable("Table_IncomingEmail");
-                if (_dataModul.DbConnection.State == ConnectionState.Open)
+                if (_dataModul.DbConnection.State != ConnectionState.Open)
                 {
                     _dataModul.ReOpen();
                 }
@@ -805,7 +813,7 @@ WHERE        (Table_IncomingEmail.Down_Server = @Down_Server) AND (Table_Incomin
                     {
 
                         string strCommand = "Down_Server, Down_LoginName, Down_FolderUid, Down_MessageUid, ";
-                        if (args.ProcessMessageBody)
+                        if (bodyRequired)
                         {
                             strCommand += "Down_BodyHtml, Down_BodyText, ";
                         }

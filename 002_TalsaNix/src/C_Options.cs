@@ -74,7 +74,8 @@ namespace TalsaNix
         public void LoadOptions()
         {
             SmtpOptions.LoadFromXml(Settings.GetValue(GroupName, "SmtpOptions") ?? "");
-            TestEmailAddress = Settings.GetValue(GroupName, "TestEmailAddress");
+            // Never null: C_RunCampaign reads a null test address as a real send to every subscriber.
+            TestEmailAddress = Settings.GetValue(GroupName, "TestEmailAddress") ?? "";
             AntispamPath = Settings.GetValue(GroupName, "AntispamPath");
         }
 

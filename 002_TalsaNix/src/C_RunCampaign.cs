@@ -237,7 +237,8 @@ namespace TalsaNix
                 bodyHtml = mime.BodyHtml;
                 attachments = mime.Attachments;
             }
-            if (campaign["Camp_PlainTextOnly"] is bool && (bool)campaign["Camp_PlainTextOnly"])
+            // An empty HTML part (the editor keeps one for text-only campaigns) would hide the text in mail readers.
+            if ((campaign["Camp_PlainTextOnly"] is bool && (bool)campaign["Camp_PlainTextOnly"]) || string.IsNullOrWhiteSpace(bodyHtml))
                 bodyHtml = null;
             List<byte[]> attachmentData = new List<byte[]>();
             foreach (Attachment attachment in attachments)
@@ -356,7 +357,8 @@ namespace TalsaNix
             message.To.Add(to.Replace(';', ','));
             message.Subject = subject;
             message.SubjectEncoding = Encoding.UTF8;
-            message.BodyEncoding = Encoding.UTF8;
+            // Without a byte order mark: Mono's SmtpClient writes the encoding's preamble into the body next to attachments.
+            message.BodyEncoding = new UTF8Encoding(false);
             message.Body = text ?? "";
             AlternateView htmlView = null;
             if (html != null)
@@ -377,9 +379,7 @@ namespace TalsaNix
                 }
                 else
                 {
-                    Attachment attachment = new Attachment(stream, source.ContentType.MediaType);
-                    attachment.Name = source.Name;
-                    message.Attachments.Add(attachment);
+                    message.Attachments.Add(new Attachment(stream, source.Name, source.ContentType.MediaType));
                 }
             }
             return message;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace TalsaNix
 {
     /// <summary>
-    /// Raises OnSchedule once a day at the time of day of ScheduledTime; the clock is looked at every
+    /// Raises OnSchedule once, when the clock passes ScheduledTime; the clock is looked at every
     /// ScheduledMiliseconds.
     /// </summary>
     public class C_Scheduler : Component
@@ -47,10 +47,7 @@ namespace TalsaNix
         private void timer_Tick(object sender, EventArgs e)
         {
             DateTime now = DateTime.Now;
-            DateTime scheduled = now.Date + ScheduledTime.TimeOfDay;
-            if (scheduled > now)
-                scheduled = scheduled.AddDays(-1);
-            bool due = _lastCheck < scheduled;
+            bool due = _lastCheck < ScheduledTime && ScheduledTime <= now;
             _lastCheck = now;
             if (due && OnSchedule != null)
                 OnSchedule(this, EventArgs.Empty);

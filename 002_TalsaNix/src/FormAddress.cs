@@ -101,7 +101,7 @@ namespace TalsaNix
                 DataRow newRow = table.NewRow();
                 // Guid.Empty stands for all subscriber lists. The row is added last, and line 222
                 // relies on that position.
-                newRow["SubsL_GUID"] = Guid.Empty;
+                newRow["SubsL_GUID"] = Guid.Empty.ToString("N");
                 newRow["SubsL_Name"] = Resources.AllSubscriberList;
                 table.Rows.Add(newRow);
 
@@ -162,6 +162,8 @@ namespace TalsaNix
                                     dataGridViewSubscriber.I_SortColumnAndOrder);
                     Program.FormMain.bindingSourceSubscriber.DataSource = Program.FormMain.TabSubscriber;
                     dataGridViewSubscriber.DataSource = Program.FormMain.bindingSourceSubscriber;
+                    // Mono raises no DataBindingComplete when only the binding source's data changes.
+                    UpdateDataGridViewRowColors();
                 }
                 else
                 {
@@ -261,6 +263,7 @@ namespace TalsaNix
             comboBoxSubscribersViewType.Visible = (comboBoxSubscriberList.SelectedIndex != (comboBoxSubscriberList.Items.Count - 1));
             if (_allowSelectSubscriberList)
             {
+                i_DBNavigatorSubcribers.PageCurrent = 1;
                 this.LoadDataSubscriber();
             }
         }
@@ -441,6 +444,10 @@ namespace TalsaNix
                 // The filter panel and the button that opens it are never visible at the same
                 // time.
                 buttonFilterSet.Visible = !value;
+                // The grid starts under the filter panel while the panel is shown.
+                int top = value ? panelFilter.Bottom : panelFilter.Top;
+                dataGridViewSubscriber.Height += dataGridViewSubscriber.Top - top;
+                dataGridViewSubscriber.Top = top;
             }
         }
 
@@ -462,6 +469,8 @@ namespace TalsaNix
 
         private void buttonFilterApply_Click(object sender, EventArgs e)
         {
+            // Other rows: back to the first page, or a page past the new end shows none.
+            i_DBNavigatorSubcribers.PageCurrent = 1;
             LoadDataSubscriber();
         }
 
@@ -519,6 +528,7 @@ namespace TalsaNix
         {
             // The selected index is turned back into the enum, so the combo items must stay in
             // enum order.
+            i_DBNavigatorSubcribers.PageCurrent = 1;
             StateAddressListType = I_Functions.NumToEnum<C_DataModulSubscriber.SubscribersViewType>(comboBoxSubscribersViewType.SelectedIndex);
         }
 

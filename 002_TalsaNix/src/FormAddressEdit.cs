@@ -34,7 +34,7 @@ namespace TalsaNix
 			textBoxLastName.DataBindings.Add("Text", Program.FormMain.bindingSourceSubscriber, "Subs_LastName", false, DataSourceUpdateMode.OnPropertyChanged);
 			textBoxTitle.DataBindings.Add("Text", Program.FormMain.bindingSourceSubscriber, "Subs_Title", false, DataSourceUpdateMode.OnPropertyChanged);
 			comboBoxGender.DataBindings.Add("SelectedValue", Program.FormMain.bindingSourceSubscriber, "Subs_Gender", false, DataSourceUpdateMode.OnPropertyChanged);
-			dateTimePickerDateOfBirth.DataBindings.Add("Text", Program.FormMain.bindingSourceSubscriber, "Subs_DateOfBirth", false, DataSourceUpdateMode.OnPropertyChanged);
+			dateTimePickerDateOfBirth.DataBindings.Add("Text", Program.FormMain.bindingSourceSubscriber, "Subs_DateOfBirth", true, DataSourceUpdateMode.OnValidation);
 			textBoxCompany.DataBindings.Add("Text", Program.FormMain.bindingSourceSubscriber, "Subs_Company", false, DataSourceUpdateMode.OnPropertyChanged);
 			textBoxOccupation.DataBindings.Add("Text", Program.FormMain.bindingSourceSubscriber, "Subs_Occupation", false, DataSourceUpdateMode.OnPropertyChanged);
 			textBoxPhoneNumber.DataBindings.Add("Text", Program.FormMain.bindingSourceSubscriber, "Subs_PhoneNumber", false, DataSourceUpdateMode.OnPropertyChanged);

@@ -439,6 +439,7 @@ namespace TalsaNix
             // 
             // Subs_Gender
             // 
+            this.Subs_Gender.DataPropertyName = "Subs_Gender";
             resources.ApplyResources(this.Subs_Gender, "Subs_Gender");
             this.Subs_Gender.Name = "Subs_Gender";
             this.Subs_Gender.ReadOnly = true;

@@ -996,9 +996,9 @@ namespace TalsaNix
                     // Camp_Mime is cleared on a full import. SaveCampaign rebuilds it from the
                     // editors.
                     row["Camp_Mime"] = DBNull.Value;
-                    // The From box gets the raw header, while the row gets the parsed address. The
-                    // box's Text binding then pushes the raw value back into Camp_FromEmail.
-                    textBoxFromEmail.Text = mime.MimeParts[0].GetContentValue("from", false);
+                    // The From box gets the parsed address too, since its Text binding writes it back
+                    // into Camp_FromEmail.
+                    textBoxFromEmail.Text = fromEmail;
                     textBoxSubject.Text = mime.MimeParts[0].GetContentValue("subject", false);
                     textBoxFromName.Text = fromName;
                 }
@@ -1666,7 +1666,9 @@ namespace TalsaNix
         /// </summary>
         private void listBoxSubscribeList_Validating(object sender, CancelEventArgs e)
         {
-            if (string.IsNullOrEmpty(listBoxSubscribeList.Text))
+            // Counted, not read from Text: Mono's ListBox selects no item when lists are added to an
+            // empty list, and its Text is then "".
+            if (listBoxSubscribeList.Items.Count == 0)
             {
                 errorProvider.SetError(sender as Control, Properties.Resources.AddressListIsRequired);
                 e.Cancel = true;
@@ -2128,6 +2130,9 @@ namespace TalsaNix
         /// </summary>
         private void FormCampaignEdit_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Mono comes here with the close cancelled when a field is invalid, although AutoValidate
+            // allows leaving it; whether the form closes is decided below.
+            e.Cancel = false;
             BindingSourceCampaign.EndEdit();
             Program.FormMain.bindingSourceCampaignSubscriberList.EndEdit();
             if (DialogResult == DialogResult.Cancel || DialogResult == DialogResult.Ignore)

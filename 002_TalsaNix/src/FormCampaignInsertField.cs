@@ -188,7 +188,7 @@ namespace TalsaNix
                 // The binding source must be filled before the combo and both text boxes are bound
                 // to it. The text boxes follow the combo's current row and push every keystroke
                 // into it (OnPropertyChanged).
-                Program.FormMain.DataBindScript();
+                Program.FormMain.DataBindEmbeddedScript();
                 comboBoxCSScriptName.DataSource = Program.FormMain.bindingSourceEmbeddedScript;
                 comboBoxCSScriptName.DisplayMember = "Set_Name";                
                 textBoxScriptName.DataBindings.Add("Text", Program.FormMain.bindingSourceEmbeddedScript, "Set_Name", false, DataSourceUpdateMode.OnPropertyChanged);

@@ -132,7 +132,8 @@ namespace TalsaNix
             comboBoxSubscriberList.DataBindings.Add("SelectedValue", _bindingSourceWord, "Word_SubscriberListGuid", false, DataSourceUpdateMode.OnPropertyChanged);
             textBoxWordFormat.DataBindings.Add("Text", _bindingSourceWord, "Word_SubjectFormat", false, DataSourceUpdateMode.OnPropertyChanged);
 
-            comboBoxWordType.SelectedIndex = 0;
+            // A stored format with the list ID marker is the bracketed type.
+            comboBoxWordType.SelectedIndex = ((DataRowView)_bindingSourceWord.Current)["Word_SubjectFormat"].ToString().IndexOf("[[ID]]", StringComparison.OrdinalIgnoreCase) >= 0 ? 1 : 0;
 
             // A word row with no matching command leaves the combo at -1; index 0 gives the
             // command handler a real KeyValuePair to cast.

@@ -44,9 +44,9 @@ namespace TalsaNix
             saveFileDialog.FileName = "AddressList";
 
             char charSeparator = ';';
-            // The parent's filter is always applied, whatever the state of checkBoxFilter, so this
-            // dialog must be opened from FormAddress.
-            string sqlWhereFilter = (ParentI_Form as FormAddress).Filter;
+            // The parent's filter is applied while checkBoxFilter is ticked (only possible while the
+            // parent is filtered), so this dialog must be opened from FormAddress.
+            string sqlWhereFilter = checkBoxFilter.Checked ? (ParentI_Form as FormAddress).Filter : null;
             C_DataModulSubscriber.SubscribersViewType subscribersViewType = C_DataModulSubscriber.SubscribersViewType.SubscribedAddresses;
             if (radioButtonUnsubscribed.Checked)
                 subscribersViewType = C_DataModulSubscriber.SubscribersViewType.UnsubscribedAddresses;
@@ -123,10 +123,9 @@ namespace TalsaNix
                                 }
                             }
                         }
-                        // TrimStart removes every leading separator, not just one, so a row whose
-                        // first kept values are empty loses those fields and its columns shift
-                        // left against the header.
-                        addressLine = addressLine.TrimStart(charSeparator);
+                        // Only the one separator put before the first value is removed, so empty
+                        // leading values keep their fields.
+                        addressLine = addressLine.Substring(1);
                         stringBuilderRecords.AppendLine(addressLine);
                     }
                 }

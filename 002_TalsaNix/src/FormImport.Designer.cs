@@ -210,9 +210,6 @@ namespace TalsaNix
             this.tabPageStart.Controls.Add(this.label1);
             this.tabPageStart.Controls.Add(this.comboBoxStructName);
             this.tabPageStart.Controls.Add(this.textBoxStructName);
-            this.errorProvider1.SetError(this.tabPageStart, resources.GetString("tabPageStart.Error"));
-            this.errorProvider1.SetIconAlignment(this.tabPageStart, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageStart.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabPageStart, ((int)(resources.GetObject("tabPageStart.IconPadding"))));
             this.tabPageStart.Name = "tabPageStart";
             // 
             // groupBoxConnectionSetting
@@ -251,9 +248,6 @@ namespace TalsaNix
             this.tabPageFileDBSource.Controls.Add(this.labelFile);
             this.tabPageFileDBSource.Controls.Add(this.txtFileToImport);
             this.tabPageFileDBSource.Controls.Add(this.btnBrowse);
-            this.errorProvider1.SetError(this.tabPageFileDBSource, resources.GetString("tabPageFileDBSource.Error"));
-            this.errorProvider1.SetIconAlignment(this.tabPageFileDBSource, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageFileDBSource.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabPageFileDBSource, ((int)(resources.GetObject("tabPageFileDBSource.IconPadding"))));
             this.tabPageFileDBSource.Name = "tabPageFileDBSource";
             // 
             // panelXLSSheet
@@ -493,9 +487,6 @@ namespace TalsaNix
             this.tabPageMSSQLDBSource.Controls.Add(this.textBoxMSSQLDatabase);
             this.tabPageMSSQLDBSource.Controls.Add(this.textBoxMSSQLDatabaseServer);
             this.tabPageMSSQLDBSource.Controls.Add(this.buttonSetMSSQL);
-            this.errorProvider1.SetError(this.tabPageMSSQLDBSource, resources.GetString("tabPageMSSQLDBSource.Error"));
-            this.errorProvider1.SetIconAlignment(this.tabPageMSSQLDBSource, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageMSSQLDBSource.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabPageMSSQLDBSource, ((int)(resources.GetObject("tabPageMSSQLDBSource.IconPadding"))));
             this.tabPageMSSQLDBSource.Name = "tabPageMSSQLDBSource";
             // 
             // labelMSSQLDatabase
@@ -553,9 +544,6 @@ namespace TalsaNix
             this.tabPageFireirdDBSource.Controls.Add(this.textBoxFirebirdDatabase);
             this.tabPageFireirdDBSource.Controls.Add(this.textBoxFirebirdDatabaseServer);
             this.tabPageFireirdDBSource.Controls.Add(this.button1);
-            this.errorProvider1.SetError(this.tabPageFireirdDBSource, resources.GetString("tabPageFireirdDBSource.Error"));
-            this.errorProvider1.SetIconAlignment(this.tabPageFireirdDBSource, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageFireirdDBSource.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabPageFireirdDBSource, ((int)(resources.GetObject("tabPageFireirdDBSource.IconPadding"))));
             this.tabPageFireirdDBSource.Name = "tabPageFireirdDBSource";
             // 
             // label2
@@ -736,9 +724,6 @@ namespace TalsaNix
             this.tabPageServerTable.Controls.Add(this.labelSelectTable);
             this.tabPageServerTable.Controls.Add(this.textBoxSQLServerQuery);
             this.tabPageServerTable.Controls.Add(this.comboBoxSelectTable);
-            this.errorProvider1.SetError(this.tabPageServerTable, resources.GetString("tabPageServerTable.Error"));
-            this.errorProvider1.SetIconAlignment(this.tabPageServerTable, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageServerTable.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabPageServerTable, ((int)(resources.GetObject("tabPageServerTable.IconPadding"))));
             this.tabPageServerTable.Name = "tabPageServerTable";
             // 
             // labelSQLServerQuery
@@ -784,9 +769,6 @@ namespace TalsaNix
             this.tabPagePairFields.BackColor = System.Drawing.Color.WhiteSmoke;
             this.tabPagePairFields.Controls.Add(this.dataGridPairDatabase);
             this.tabPagePairFields.Controls.Add(this.labelStep2);
-            this.errorProvider1.SetError(this.tabPagePairFields, resources.GetString("tabPagePairFields.Error"));
-            this.errorProvider1.SetIconAlignment(this.tabPagePairFields, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPagePairFields.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabPagePairFields, ((int)(resources.GetObject("tabPagePairFields.IconPadding"))));
             this.tabPagePairFields.Name = "tabPagePairFields";
             // 
             // dataGridPairDatabase
@@ -863,9 +845,6 @@ namespace TalsaNix
             this.tabPageDataPreview.Controls.Add(this.comboBoxImportTypeBL);
             this.tabPageDataPreview.Controls.Add(this.labelStep3);
             this.tabPageDataPreview.Controls.Add(this.dataGridViewPreview);
-            this.errorProvider1.SetError(this.tabPageDataPreview, resources.GetString("tabPageDataPreview.Error"));
-            this.errorProvider1.SetIconAlignment(this.tabPageDataPreview, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageDataPreview.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabPageDataPreview, ((int)(resources.GetObject("tabPageDataPreview.IconPadding"))));
             this.tabPageDataPreview.Name = "tabPageDataPreview";
             // 
             // comboBoxImportTypeBL
@@ -934,9 +913,6 @@ namespace TalsaNix
             this.tabPageAddressList.Controls.Add(this.buttonNewAddressList);
             this.tabPageAddressList.Controls.Add(this.dataGridViewSubscriberList);
             this.tabPageAddressList.Controls.Add(this.labelStep4);
-            this.errorProvider1.SetError(this.tabPageAddressList, resources.GetString("tabPageAddressList.Error"));
-            this.errorProvider1.SetIconAlignment(this.tabPageAddressList, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageAddressList.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabPageAddressList, ((int)(resources.GetObject("tabPageAddressList.IconPadding"))));
             this.tabPageAddressList.Name = "tabPageAddressList";
             // 
             // comboBoxImportTypeAL
@@ -1030,9 +1006,6 @@ namespace TalsaNix
             this.tabPageFinal.BackColor = System.Drawing.Color.WhiteSmoke;
             this.tabPageFinal.Controls.Add(this.progressBarImport);
             this.tabPageFinal.Controls.Add(this.labelSTEP5);
-            this.errorProvider1.SetError(this.tabPageFinal, resources.GetString("tabPageFinal.Error"));
-            this.errorProvider1.SetIconAlignment(this.tabPageFinal, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageFinal.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabPageFinal, ((int)(resources.GetObject("tabPageFinal.IconPadding"))));
             this.tabPageFinal.Name = "tabPageFinal";
             // 
             // progressBarImport

@@ -486,12 +486,10 @@ namespace TalsaNix
                         if (dtSubscriber.Columns[ImpField].DataType == typeof(string))
                         {
                             mxLength = dtSubscriber.Columns[ImpField].MaxLength;
-                            if (drSource[int.Parse(ImpColumn)].ToString().Trim().Length > mxLength)
+                            if (mxLength > -1 && drSource[int.Parse(ImpColumn)].ToString().Trim().Length > mxLength)
                             {
-                                // Values longer than the column's MaxLength are cut to MaxLength -
-                                // 1 characters, so a 60-character value for a column of length 50
-                                // is stored as 49 characters.
-                                newRow[ImpField] = drSource[int.Parse(ImpColumn)].ToString().Trim().Substring(0, mxLength - 1);
+                                // Values longer than the column's MaxLength are cut to MaxLength.
+                                newRow[ImpField] = drSource[int.Parse(ImpColumn)].ToString().Trim().Substring(0, mxLength);
                             }
                             else
                             {
@@ -818,6 +816,11 @@ namespace TalsaNix
                 {
                     dt = LoadTableFromSourceXMLFile(numberOfRows);
                 }
+                else if (Type.GetType("Mono.Runtime") != null)
+                {
+                    // dBASE, Paradox and XLS need Jet OLEDB (Windows); Mono's OleDbConnection throws when
+                    // built and its finalizer then ends the program, so none is built here.
+                }
                 else if (ImpFileExt == ".dbf")
                 {
                     dt = LoadTableFromSourceDBFFile(numberOfRows);
@@ -1071,8 +1074,8 @@ namespace TalsaNix
             string sql = SqlServerQuery;
             if (numberOfRows > -1)
             {
-                // Uses the same TOP wrapping as the SQL Server query.
-                sql = "SELECT TOP " + numberOfRows.ToString() + " * FROM ( " + SqlServerQuery + " ) S1 ";
+                // Firebird limits rows with FIRST, not TOP.
+                sql = "SELECT FIRST " + numberOfRows.ToString() + " * FROM ( " + SqlServerQuery + " ) S1 ";
             }
 
 
@@ -1505,6 +1508,8 @@ namespace TalsaNix
             FormAddress parentForm = I_FormUtils.ThisFormParentForm(this) as FormAddress;
             foreach (DataRow dr in dtSubscribeList.Rows)
             {
+                // The grid leaves a ticked row in edit; ImportRow copies only committed values.
+                dr.EndEdit();
                 if ((dr["SubsL_Select"] != DBNull.Value) && ((bool)dr["SubsL_Select"]))
                 {
                     // Each selected row overwrites the parent's selected list, so the last
@@ -1565,7 +1570,8 @@ namespace TalsaNix
                         }
                     catch (Exception) 
                     { 
-                        emailAddress = ""; 
+                        // A whole domain is no mail address but a valid block-list entry.
+                        emailAddress = I_Functions.ValidateBlockAddress(drSource[blockAddressFieldFormIndex].ToString().Trim(), false) == 2 ? drSource[blockAddressFieldFormIndex].ToString().Trim() : ""; 
                     }
                     emailAddress = emailAddress.ToLower();
                  
@@ -2035,7 +2041,6 @@ namespace TalsaNix
             }
             catch
             {
-                impSetting_FieldsPair = "";
             }
         }
 
@@ -2279,7 +2284,7 @@ namespace TalsaNix
                         }
                         res = true;
                     }
-                    catch (SqlException exc)
+                    catch (Exception exc)
                     {
                         C_Exception.ShowException(exc);
                     }
@@ -2296,10 +2301,24 @@ namespace TalsaNix
                     }
                     
                     break;
-                // No table list is read for Firebird and false is returned, so the wizard does not
-                // pass the server table page for Firebird.
                 case importSourceType.Firebird:
-
+                    try
+                    {
+                        using (FbConnection fbConn = new FbConnection(ImpSetting_ConnectionString))
+                        {
+                            fbConn.Open();
+                            FbDataReader fbRdr = new FbCommand("SELECT TRIM(RDB$RELATION_NAME) FROM RDB$RELATIONS WHERE RDB$SYSTEM_FLAG = 0 ORDER BY 1", fbConn).ExecuteReader();
+                            while (fbRdr.Read())
+                            {
+                                comboBoxSelectTable.Items.Add(fbRdr[0]);
+                            }
+                        }
+                        res = true;
+                    }
+                    catch (Exception exc)
+                    {
+                        C_Exception.ShowException(exc);
+                    }
                     break;
             }
             return res;
@@ -2312,7 +2331,7 @@ namespace TalsaNix
 
         private void textBoxXLSSheet_Validating(object sender, CancelEventArgs e)
         {
-            if (string.IsNullOrEmpty(textBoxXLSSheet.Text))
+            if (panelXLSSheet.Visible && string.IsNullOrEmpty(textBoxXLSSheet.Text))
             {
                 errorProvider1.SetError(textBoxXLSSheet, TalsaNix.Properties.Resources.XLSSheetNameIsRequired);
                 e.Cancel = true;        

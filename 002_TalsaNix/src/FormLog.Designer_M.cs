@@ -196,6 +196,8 @@ namespace TalsaNix
                 }
                 catch (System.Exception e)
                 {
+                    // When the delete fails, a rollback is sent before the error is shown.
+                    C_DataModul.ExecuteNonQuery(Program.DataModul.DbConnection, "ROLLBACK TRANSACTION");
                     C_Exception.ShowException(e);
                 }
 

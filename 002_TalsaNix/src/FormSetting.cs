@@ -322,9 +322,8 @@ namespace TalsaNix
 
                 dataGridViewAccount.AutoGenerateColumns = false;
                 dataGridViewAccount.DataSource = Program.FormMain.bindingSourceAccount;
-                // The binding source belongs to the main form and outlives this dialog. Removing
-                // the handler before adding it keeps repeated openings from subscribing it more
-                // than once.
+                // The binding source belongs to the main form and outlives this dialog, so the
+                // handler is removed again when the dialog closes (FormSetting_FormClosing).
                 Program.FormMain.bindingSourceAccount.PositionChanged -= new EventHandler(bindingSourceAccount_PositionChanged);
                 Program.FormMain.bindingSourceAccount.PositionChanged += new EventHandler(bindingSourceAccount_PositionChanged);
                 // The accounts are filled after the handler is attached, so the initial position
@@ -344,7 +343,7 @@ namespace TalsaNix
                 // never written back from here.
                 DataTable tab = new DataTable("Table_SubscriberList");
                 Program.DataModul.Fill(tab, "Select * From Table_SubscriberList");
-                _bindingSourceSubscriberList = new BindingSource(tab, null);
+                _bindingSourceSubscriberList = new C_DataViewBindingSource(components) { DataSource = tab };
 
                 // AddNew goes through the handler below, which adds a "none" row with a null GUID.
                 // Word rows with no subscriber list then still find a matching display entry.
@@ -358,7 +357,7 @@ namespace TalsaNix
                 ColumnSubscriberList.ValueMember = "SubsL_Guid";
 
                 _tabWord = new DataTable("Table_Word");
-                _bindingSourceWord = new BindingSource(_tabWord, null);
+                _bindingSourceWord = new C_DataViewBindingSource(components) { DataSource = _tabWord };
                 // Both handlers are attached before Fill, so loading the rows already raises
                 // PositionChanged and sets the lock buttons for the first row.
                 _bindingSourceWord.PositionChanged += new EventHandler(_bindingSourceWord_PositionChanged);
@@ -396,9 +395,8 @@ namespace TalsaNix
                 }
                 else
                 {
-                    // With no current row, the bindings are reset and the buttons are disabled so
-                    // nothing acts on a row that is gone.
-                    Program.FormMain.bindingSourceAccount.ResetBindings(false);
+                    // With no current row the buttons are disabled so nothing acts on a row that is
+                    // gone. (No ResetBindings here: on Mono it raises PositionChanged again, endlessly.)
                     buttonIncServerDelete.Enabled = false;
                     buttonIncServerEdit.Enabled = false;
                     buttonIncServerTest.Enabled = false;
@@ -448,7 +446,6 @@ namespace TalsaNix
                 else
                 {
                     _selectedWordRowView = null;
-                    _bindingSourceWord.ResetBindings(false);
                 }
 
                 // Despite its name, unLocked is true here when the row is locked, that is when
@@ -618,6 +615,7 @@ namespace TalsaNix
             // The reload throws away values the OnPropertyChanged bindings already pushed into the
             // options during this session.
             LoadOptions();
+            Properties.Settings.Default.Reload();
             I_FormUtils.CloseForm(this);
         }
 
@@ -638,6 +636,7 @@ namespace TalsaNix
 
                     SaveWord();
                     SaveBackupSettings();
+                    Properties.Settings.Default.Save();
                     if (comboBoxLanguage.SelectedItem != null)
                     {
                         // The selected item is the dictionary pair from the constructor, so the
@@ -835,6 +834,7 @@ namespace TalsaNix
                          0, 0, "inbox", "inbox", "/".ToCharArray()[0], new string[0]);
 
                         SoldeDex.C_FolderTable.LoadFromRow(fol, dw.Row);
+                        fol.Account.Password = C_AesEncryption.Decrypt(fol.Account.Password);
 
 
 
@@ -1146,7 +1146,7 @@ namespace TalsaNix
                 }
                 if (!unlocked)
                 {
-                    if (I_MessageBox.Show(global::TalsaNix.Properties.Resources.WordUnlockWarning) == DialogResult.OK)
+                    if (I_MessageBox.Show(global::TalsaNix.Properties.Resources.WordUnlockWarning, global::TalsaNix.Properties.Resources.ConfirmationTitle, MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
                         _selectedWordRowView["Word_Unlocked"] = true;
                         // EndEdit commits the flag into the table so SaveWord sees the row as
@@ -1240,10 +1240,13 @@ namespace TalsaNix
                 C_DataModul.BackupDatabase(Program.DataModul.DbConnection, backupPath);
 
             }
+            catch (Exception ex)
+            {
+                C_Exception.ShowException(ex);
+            }
             finally
             {
                 // The finally block clears the wait text and cursor even when the backup throws.
-                // The exception itself still goes to the caller.
                 this.labelBackupWait.Text = null;
                 this.Cursor = Cursors.Default;
             }
@@ -1295,6 +1298,10 @@ namespace TalsaNix
                     Program.AfterStartStateActual = Program.AfterStartState.OK;
                     I_FormUtils.topForm.CheckDBVersion();
 
+                }
+                catch (Exception ex)
+                {
+                    C_Exception.ShowException(ex);
                 }
                 finally
                 {
@@ -1622,6 +1629,10 @@ namespace TalsaNix
 
                         }
                     }
+                    else
+                    {
+                        throw aut.Exception;
+                    }
 
                 }
                 catch (Exception ex)
@@ -1668,6 +1679,8 @@ namespace TalsaNix
 
 
             CheckPop3Changes(e);
+            if (!e.Cancel)
+                Program.FormMain.bindingSourceAccount.PositionChanged -= new EventHandler(bindingSourceAccount_PositionChanged);
         }
 
         /// <summary>

@@ -52,7 +52,7 @@ namespace TalsaNix
         comboBoxLanguage.DataSource = new BindingSource(langs, null);
         comboBoxLanguage.DisplayMember = "Key";
         comboBoxLanguage.ValueMember = "Value";
-        comboBoxLanguage.SelectedText = language;
+        comboBoxLanguage.SelectedValue = language == "cs" ? "cz" : language;
 
         comboBoxWebPageType.Items.Clear();
 

@@ -520,10 +520,7 @@ namespace TalsaNix
                      toOpenParentForm.ActiveControl = ((OpenFormStruct)openFormsOrder[openFormsOrder.Count - 1]).ParentActiveControl;
                   }
 
-                  if (formForClose is FormIEBrowser)
-                  {
-                     toOpenParentForm.ReturnFromChildFormCall(formForClose);
-                  }
+                  toOpenParentForm.ReturnFromChildFormCall(formForClose);
                }
                catch
                { }

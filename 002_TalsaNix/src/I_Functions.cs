@@ -29,7 +29,7 @@ namespace TalsaNix
         }
 
         /// <summary>
-        /// 1 for an e-mail address, 2 for a whole domain, 0 for anything else.
+        /// 1 for an e-mail address, 2 for a whole domain, 0 for anything else (with showMessage the user is told).
         /// </summary>
         public static byte ValidateBlockAddress(string address, bool showMessage)
         {
@@ -37,6 +37,8 @@ namespace TalsaNix
                 return 1;
             if (!String.IsNullOrEmpty(address) && domainRegex.IsMatch(address.Trim()))
                 return 2;
+            if (showMessage)
+                I_MessageBox.Show(Properties.Resources.NotValidEmail, Properties.Resources.ErrorDialogTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             return 0;
         }
 

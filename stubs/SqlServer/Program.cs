@@ -517,13 +517,18 @@ class Session : ICatalog
 
     void RunTranslated(List<Tok> st, Dictionary<string, TdsParam> prms)
     {
-        var tr = Translator.Translate(st, this, prms.Keys);
-        if (Trace) Console.Error.WriteLine("PG> " + tr.Sql);
-        if (_fmtOnly && !tr.IsQuery) { Done(0, 0, -1); return; }
+        Translated tr;
         for (int attempt = 0; ; attempt++)
         {
-            try { RunOnPg(tr, prms); break; }
-            catch (NpgsqlException e) when (attempt == 0 && !_inTx && e is not PostgresException && _pg.State != System.Data.ConnectionState.Open)
+            try
+            {   // the catalog look-ups of Translate use the PostgreSQL session too
+                tr = Translator.Translate(st, this, prms.Keys);
+                if (Trace) Console.Error.WriteLine("PG> " + tr.Sql);
+                if (_fmtOnly && !tr.IsQuery) { Done(0, 0, -1); return; }
+                RunOnPg(tr, prms);
+                break;
+            }
+            catch (NpgsqlException) when (attempt == 0 && !_inTx && _pg.State != System.Data.ConnectionState.Open)
             {
                 Open(_db);   // the PostgreSQL session was ended (a restore or drop elsewhere): open again and retry once
             }

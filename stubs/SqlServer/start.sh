@@ -24,7 +24,7 @@ if [ ! -f "$DATA/pg/PG_VERSION" ]; then
 fi
 if ! as_pg "$PGBIN/pg_ctl" -D "$DATA/pg" status > /dev/null 2>&1; then
     as_pg "$PGBIN/pg_ctl" -D "$DATA/pg" -w -l "$DATA/pg.log" \
-        -o "-p $PGPORT -k $DATA/pg -c listen_addresses=127.0.0.1" start > /dev/null
+        -o "-p $PGPORT -k $DATA/pg -c listen_addresses=127.0.0.1 -c max_connections=500" start > /dev/null
 fi
 
 if (exec 3<>"/dev/tcp/127.0.0.1/$PORT") 2> /dev/null; then

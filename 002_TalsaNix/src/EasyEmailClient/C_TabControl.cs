@@ -102,7 +102,7 @@ namespace EasyEmailClient
             {
                 // Integer indexing of the OrderedDictionary goes by insertion position. This
                 // matches SelectedIndex only while no page has been hidden or reordered.
-                if (this.SelectedIndex >= 0 && _pageControls.Count > this.SelectedIndex)
+                if (this.SelectedIndex > 0 && _pageControls.Count > this.SelectedIndex)
                 {
                     return ((C_TabPage)_pageControls[this.SelectedIndex]).OrderIndex;
                 }
@@ -111,7 +111,7 @@ namespace EasyEmailClient
             }
             set
             {
-                if (this.SelectedIndex >= 0 && _pageControls.Count > this.SelectedIndex)
+                if (this.SelectedIndex > 0 && _pageControls.Count > this.SelectedIndex)
                 {
                     ((C_TabPage)_pageControls[this.SelectedIndex]).OrderIndex = value;
                 }

@@ -250,7 +250,7 @@ namespace SoldeDex
                         // The original attachment is not disposed here; it is released through the
                         // Attachments list in Dispose.
                         var attachment = new Attachment(attachContentStream, attach.Name, attach.ContentType.MediaType);
-                        attachment.ContentId = attach.ContentId;
+                        if (attach.ContentId != null) attachment.ContentId = attach.ContentId;
                         attachment.ContentStream.Position = 0;
 
                         if (attach.ContentDisposition != null)

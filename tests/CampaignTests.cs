@@ -1,0 +1,287 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TalsaNix.Tests
+{
+    // The campaign list and the campaign editor as FormMain opens them, on the test run's own database.
+    [Collection("Program")]
+    public class CampaignTests
+    {
+        static T Top<T>() where T : I_Form => Program.FormMain.panelMain.Controls.OfType<T>().Last();
+        static T Get<T>(object form, string name) => (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+        static object Call(object form, string name, params object[] args) => form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, args.Length == 0 ? null : args);
+        static void Click(object form, string handler) => Call(form, handler, null, EventArgs.Empty);
+        static object Scalar(string sql, params object[] p) => C_DataModulSql.Command(Program.DataModul.DbConnection, null, sql, p).ExecuteScalar();
+        static void Pump() { for (int i = 0; i < 5; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); } }
+        // Mono's file dialogs take a file only through their own Open / Save button.
+        static void FileDialog(Action job)
+        {
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).SelectMany(f => Buttons(f))
+                    .FirstOrDefault(b => b.Text == "Open" || b.Text == "Save")?.PerformClick();
+                timer.Start();
+                job();
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Button> Buttons(Control c) => c.Controls.OfType<Button>().Concat(c.Controls.Cast<Control>().SelectMany(Buttons));
+
+        static DataRowView Current => (DataRowView)Program.FormMain.bindingSourceCampaign.Current;
+
+        static string[] Names(FormCampaign list) =>
+            Get<I_DataGridView>(list, "dataGridViewCampaign").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["CampaignName"].Value as string).ToArray();
+
+        static FormCampaign OpenList()
+        {
+            if (!Program.FormMain.Visible) Program.FormMain.Show();
+            using (new Dialogs(DialogResult.No)) // a form left open by a failed test closes without saving
+                I_FormUtils.ShowForm(formTypeIndex.Campaign);
+            Pump();
+            return Top<FormCampaign>();
+        }
+
+        // Two address lists, each with one subscriber.
+        static string[] Lists(string tag)
+        {
+            return new[] { "one", "two" }.Select(n =>
+            {
+                string list = Guid.NewGuid().ToString("N"), subscriber = Guid.NewGuid().ToString("N");
+                C_DataModulSql.Execute(Program.DataModul.DbConnection, null,
+                    "INSERT INTO Table_SubscriberList (SubsL_GUID, SubsL_Name) VALUES (@L, @N);" +
+                    "INSERT INTO Table_Subscriber (Subs_GUID, Subs_Email) VALUES (@S, @E);" +
+                    "INSERT INTO Table_SubscriberBind (SubsB_SubscriberList_GUID, SubsB_Subscriber_GUID) VALUES (@L, @S)",
+                    "@L", list, "@N", tag + "-" + n, "@S", subscriber, "@E", n + "@" + tag + ".example");
+                return tag + "-" + n;
+            }).ToArray();
+        }
+
+        // New on the list, the lists chosen through FormAddressList, subject and sender typed, HTML in
+        // the source tab and plain text in the text tab.
+        static FormCampaignEdit NewCampaign(FormCampaign list, string name, string tag)
+        {
+            string[] lists = Lists(tag);
+            Click(list, "buttonNew_Click");
+            var edit = Top<FormCampaignEdit>();
+            Get<TabControl>(edit, "tabControlCampaig").SelectedTab = Get<TabPage>(edit, "tabPageEmailSetting");
+            Pump();
+            Get<TextBox>(edit, "textBoxCampaignName").Text = name;
+            Get<TextBox>(edit, "textBoxSubject").Text = "Hello [[Address_Email]]";
+            Get<TextBox>(edit, "textBoxFromEmail").Text = "sender@campaign.example";
+            Get<TextBox>(edit, "textBoxFromName").Text = "Campaign Sender";
+            Click(edit, "buttonAddSubscribeList_Click");
+            var addressLists = Top<FormAddressList>();
+            Pump();
+            foreach (DataGridViewRow row in addressLists.dataGridViewSubscriberList.Rows)
+                row.Selected = lists.Contains(((DataRowView)row.DataBoundItem)["SubsL_Name"]);
+            Call(addressLists, "SelectLists");
+            var tabs = Get<TabControl>(edit, "tabControlContent");
+            tabs.SelectedTab = Get<TabPage>(edit, "tabPageHtmlSource");
+            Get<TextBox>(edit, "textBoxHtmlSource").Text = "<html><body><p>Dear [[Address_Email]]</p></body></html>";
+            tabs.SelectedTab = Get<TabPage>(edit, "tabPagePlainText");
+            Get<TextBox>(edit, "textBoxPlainText").Text = "Dear reader";
+            return edit;
+        }
+
+        [Fact]
+        public void NewCampaignWithTwoListsIsSavedListedAndReopenedWithEverythingKept()
+        {
+            var dialogs = new Dialogs(DialogResult.OK); // errors the job shows
+            var list = OpenList();
+            var edit = NewCampaign(list, "Spring news", "spring");
+            SaveAndClose(edit);
+            Assert.Contains(Names(list), n => n == "Spring news");
+
+            Program.FormMain.bindingSourceCampaignView.Position = Program.FormMain.bindingSourceCampaignView.Find("Camp_Name", "Spring news");
+            Click(list, "buttonEdit_Click");
+            edit = Top<FormCampaignEdit>();
+            Assert.Equal("Hello [[Address_Email]]", Get<TextBox>(edit, "textBoxSubject").Text);
+            Assert.Contains("Dear [[Address_Email]]", Get<TextBox>(edit, "textBoxHtmlSource").Text);
+            Assert.Equal("Dear reader", Get<TextBox>(edit, "textBoxPlainText").Text);
+            Assert.Equal(new[] { "spring-one", "spring-two" }, Program.FormMain.bindingSourceCampaignSubscriberList.Cast<DataRowView>().Select(r => (string)r["SubsL_Name"]).OrderBy(n => n));
+            Get<Button>(edit, "buttonCancel").PerformClick();
+            I_FormUtils.CloseActualForm();
+            dialogs.Dispose();
+            Assert.Empty(dialogs.Shown);
+        }
+
+        static void SaveAndClose(FormCampaignEdit edit)
+        {
+            Get<Button>(edit, "buttonSaveClose").PerformClick();
+            Assert.False(Program.FormMain.panelMain.Controls.Contains(edit));
+        }
+
+        static int CampaignCount(string name) => Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_Campaign WHERE Camp_Name = @N", "@N", name));
+
+        static FormCampaign SavedCampaign(string name, string tag)
+        {
+            var list = OpenList();
+            SaveAndClose(NewCampaign(list, name, tag));
+            Pump();
+            Program.FormMain.bindingSourceCampaignView.Position = Program.FormMain.bindingSourceCampaignView.Find("Camp_Name", name);
+            return list;
+        }
+
+        [Fact]
+        public void CopiedCampaignKeepsItsListsAndADeletedOneIsGone()
+        {
+            var list = SavedCampaign("Summer news", "summer");
+            using (new Dialogs(DialogResult.Yes))
+                Click(list, "buttonCopy_Click");
+            string copy = Properties.Resources.CopyText + " Summer news";
+            Assert.Contains(copy, Names(list));
+            Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_SubscriberListBind B JOIN Table_Campaign C ON C.Camp_GUID = B.SubsLB_Campaign_GUID WHERE C.Camp_Name = @N", "@N", copy)));
+            Program.FormMain.bindingSourceCampaignView.Position = Program.FormMain.bindingSourceCampaignView.Find("Camp_Name", copy);
+            using (new Dialogs(DialogResult.Yes))
+                Click(list, "buttonDelete_Click");
+            Assert.Equal(0, CampaignCount(copy));
+            Assert.Equal(1, CampaignCount("Summer news"));
+            I_FormUtils.CloseActualForm();
+        }
+
+        [Fact]
+        public void ImportedHtmlFileIsSavedAsAnEmlFileThatOpensAgain()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), html = Path.Combine(dir, "page.html"), eml = Path.Combine(dir, "page.eml");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(html, "<html><body><h1>Imported page</h1></body></html>");
+            var edit = NewCampaign(OpenList(), "Autumn news", "autumn");
+            Get<OpenFileDialog>(edit, "openFileDialogHtml").FileName = html;
+            FileDialog(() => Click(edit, "toolStripMenuItemImportHtmlFile_Click"));
+            Assert.Contains("Imported page", Get<TextBox>(edit, "textBoxHtmlSource").Text);
+            Get<SaveFileDialog>(edit, "saveFileDialogMime").FileName = eml;
+            FileDialog(() => Click(edit, "toolStripMenuItemSaveAs_Click"));
+            Assert.Contains("Hello [[Address_Email]]", File.ReadAllText(eml));
+            using (new Dialogs(DialogResult.Yes))
+                Click(edit, "buttonNewEmail_Click");
+            Assert.Equal("", Get<TextBox>(edit, "textBoxHtmlSource").Text);
+            Get<OpenFileDialog>(edit, "openFileDialog").FileName = eml;
+            FileDialog(() => Click(edit, "toolStripMenuItemImportEml_Click"));
+            Assert.Contains("Imported page", Get<TextBox>(edit, "textBoxHtmlSource").Text);
+            Assert.Equal("Hello [[Address_Email]]", Get<TextBox>(edit, "textBoxSubject").Text);
+            Assert.Equal("sender@campaign.example", Current["Camp_FromEmail"]);
+            Get<Button>(edit, "buttonCancel").PerformClick();
+            I_FormUtils.CloseActualForm();
+        }
+
+        [Fact]
+        public void PreviewFillsTheFieldAndTheFilterNarrowsTheRecipients()
+        {
+            Program.Options.TestEmailAddress = "tester@preview.example";
+            var edit = NewCampaign(OpenList(), "Winter news", "winter");
+            var tabs = Get<TabControl>(edit, "tabControlCampaig");
+            tabs.SelectedTab = Get<TabPage>(edit, "tabPagePreview");
+            Pump();
+            Assert.Equal("Hello tester@preview.example", Get<Label>(edit, "labelSubjectPreview").Text);
+            Assert.Contains("Dear tester@preview.example", Get<SoldeDex.C_EmailEditor>(edit, "c_EmailEditorPreview").BodyHtml);
+
+            Func<string> recipients = () =>
+            {
+                Click(edit, "buttonPreview_Click");
+                var preview = Top<FormCampaignAddressPrev>();
+                string count = Get<Label>(preview, "labelSubscriberCount").Text;
+                I_FormUtils.CloseForm(preview);
+                return count;
+            };
+            Assert.Equal("2", recipients());
+            edit.c_FilterPanelEmail.XmlString = "<Filter><Condition Join='AND' Field='Subs_Email' Operator='StartsWith' Value='one@' /></Filter>";
+            Assert.Equal("1", recipients());
+            Get<Button>(edit, "buttonCancel").PerformClick();
+            I_FormUtils.CloseActualForm();
+        }
+
+        [Fact]
+        public void AnEmptyNameIsRefusedWithTheCodesMessage()
+        {
+            var edit = NewCampaign(OpenList(), "", "noname");
+            Get<Button>(edit, "buttonSaveClose").PerformClick();
+            Assert.Same(edit, Top<FormCampaignEdit>());
+            Assert.Equal(Properties.Resources.CampaignNameRequired, Get<ErrorProvider>(edit, "errorProvider").GetError(Get<TextBox>(edit, "textBoxCampaignName")));
+            Get<Button>(edit, "buttonCancel").PerformClick();
+            Assert.DoesNotContain(edit, Program.FormMain.panelMain.Controls.OfType<FormCampaignEdit>());
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_SubscriberListBind B JOIN Table_SubscriberList L ON L.SubsL_GUID = B.SubsLB_SubscriberList_GUID WHERE L.SubsL_Name = 'noname-one'")));
+            I_FormUtils.CloseActualForm();
+        }
+
+        [Fact]
+        public void NewFromTheDefaultTemplateTakesItsSubjectAndBody()
+        {
+            var list = OpenList();
+            var edit = NewCampaign(list, "Template news", "template");
+            Click(edit, "buttonSaveAsDefault_Click");
+            Get<Button>(edit, "buttonCancel").PerformClick();
+            Click(list, "buttonDefault_Click");
+            edit = Top<FormCampaignEdit>();
+            Pump();
+            Assert.Equal("Hello [[Address_Email]]", Get<TextBox>(edit, "textBoxSubject").Text);
+            Assert.Contains("Dear [[Address_Email]]", (string)Current["Camp_BodyHtml"]);
+            Get<Button>(edit, "buttonCancel").PerformClick();
+            I_FormUtils.CloseActualForm();
+        }
+
+        [Fact]
+        public void StartOffersTheSmtpSettingsWithoutAHostAndOtherwiseHandsOnToTheRun()
+        {
+            var list = SavedCampaign("Start news", "start");
+            Program.Options.SmtpOptions.Host = "";
+            using (var dialogs = new Dialogs(DialogResult.Cancel))
+            {
+                Click(list, "buttonStart_Click");
+                Assert.Contains(Properties.Resources.NoSmtpSettings, dialogs.Shown.Single());
+                Program.Options.SmtpOptions.Host = "127.0.0.1";
+                Click(list, "buttonStart_Click");
+                Assert.Contains(dialogs.Shown, t => t.StartsWith("Start campaign") && t.Contains("Start news"));
+            }
+            Assert.Equal(DBNull.Value, Scalar("SELECT Camp_DateLastRun FROM Table_Campaign WHERE Camp_Name = 'Start news'"));
+            I_FormUtils.CloseActualForm();
+        }
+
+        [Fact]
+        public void GroupsAreEditedAndACampaignMovedOnlyInTheEnterpriseEdition()
+        {
+            var list = SavedCampaign("Moved news", "moved");
+            using (var dialogs = new Dialogs(DialogResult.OK))
+            {
+                Click(list, "buttonEditCampaignGroup_Click");
+                Click(list, "importWBToolStripMenuItem_Click");
+                Assert.Equal(2, dialogs.Shown.Count(t => t.Contains(I_Functions.getResourceString("EditionLimitation"))));
+            }
+            try
+            {
+                C_Data.ApplicationType = C_Data.ApplicationTypeEnum.Enterprise;
+                Click(list, "buttonEditCampaignGroup_Click");
+                var groups = Top<FormCampaignGroup>();
+                Call(groups, "Insert");
+                var group = Top<FormCampaignGroupEdit>();
+                Get<TextBox>(group, "textBoxName").Text = "Group A";
+                Click(group, "buttonSave_Click");
+                I_FormUtils.CloseForm(groups);
+                int id = Convert.ToInt32(Scalar("SELECT CampG_ID FROM Table_CampaignGroup WHERE CampG_Name = 'Group A'"));
+
+                Program.FormMain.bindingSourceCampaignView.Position = Program.FormMain.bindingSourceCampaignView.Find("Camp_Name", "Moved news");
+                Click(list, "importWBToolStripMenuItem_Click");
+                var move = Top<FormCampaignMoveGroup>();
+                Get<ComboBox>(move, "comboBoxCampaignGroup").SelectedValue = id;
+                Click(move, "buttonMove_Click");
+                Get<ComboBox>(list, "comboBoxCampaignGroup").SelectedValue = id.ToString();
+                Assert.Equal(new[] { "Moved news" }, Names(list));
+
+                Get<ComboBox>(list, "comboBoxCampaignGroup").SelectedValue = "*";
+                Get<UsFilterLib.C_FilterPanel>(list, "c_FilterPanelBlock").XmlString = "<Filter><Condition Join='AND' Field='Camp_Name' Operator='StartsWith' Value='Moved' /></Filter>";
+                list.Filtered = true;
+                Click(list, "buttonFilterApply_Click");
+                Assert.Equal(new[] { "Moved news" }, Names(list));
+            }
+            finally
+            {
+                C_Data.ApplicationType = C_Data.ApplicationTypeEnum.Free;
+            }
+            I_FormUtils.CloseActualForm();
+        }
+    }
+}
