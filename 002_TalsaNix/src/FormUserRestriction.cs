@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace TalsaNix
@@ -23,13 +22,7 @@ namespace TalsaNix
             Controls.Add(labelMessage);
             Controls.Add(buttonOk);
             AcceptButton = buttonOk;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(400, 140);
-            Text = Application.ProductName;
+            C_DialogLayout.SetDialog(this, Application.ProductName, 400, 140);
         }
 
         /// <summary>
