@@ -213,12 +213,20 @@ namespace TalsaNix.Tests
         {
             var list = OpenList();
             var edit = NewCampaign(list, "Template news", "template");
+            // A named template (as the factory set brings) does not take the default's place, and
+            // saving the default again replaces it.
+            new C_DataModulTemplates(Program.DataModul).AddToTemplates(null, "A named one", new byte[0], true, null);
             Click(edit, "buttonSaveAsDefault_Click");
+            Click(edit, "buttonSaveAsDefault_Click");
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_Template WHERE Eml_Name IS NULL")));
             Get<Button>(edit, "buttonCancel").PerformClick();
             Click(list, "buttonDefault_Click");
             edit = Top<FormCampaignEdit>();
             Pump();
+            Get<TabControl>(edit, "tabControlCampaig").SelectedTab = Get<TabPage>(edit, "tabPageEmailSetting");
+            Pump();
             Assert.Equal("Hello [[Address_Email]]", Get<TextBox>(edit, "textBoxSubject").Text);
+            Assert.Equal("sender@campaign.example", Get<TextBox>(edit, "textBoxFromEmail").Text);
             Assert.Contains("Dear [[Address_Email]]", (string)Current["Camp_BodyHtml"]);
             Get<Button>(edit, "buttonCancel").PerformClick();
             I_FormUtils.CloseActualForm();

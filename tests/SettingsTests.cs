@@ -332,6 +332,31 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
+        public void TheHiddenToolsExportAndImportTheTemplatesAndLoadTheFactorySet()
+        {
+            var form = Open(settingGroup.Licence);
+            var hidden = Get<GroupBox>(form, "groupBoxHiddenFeatures");
+            bool shown = hidden.Visible;
+            foreach (Keys key in new[] { Keys.S, Keys.T })
+                form.GetType().GetMethod("FormSetting_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, new KeyEventArgs(Keys.Control | Keys.Alt | key) });
+            Assert.NotEqual(shown, hidden.Visible);
+
+            C_DataModulSql.Execute(Program.DataModul.DbConnection, null, "Delete From Table_Template");
+            new C_DataModulTemplates(Program.DataModul).AddToTemplates(null, "Own", new byte[] { 1, 2 }, true, null);
+            string folder = Path.Combine(C_Data.DataPath, "DbTemplates");
+            Answered(() => Click(form, "buttonExportTemplates_Click"));   // then the folder is opened: no file manager here
+            Assert.True(File.Exists(Path.Combine(folder, "Table_Template.xml")));
+            C_DataModulSql.Execute(Program.DataModul.DbConnection, null, "Update Table_Template Set Eml_Content = NULL");
+            Click(form, "buttonImportFromXml_Click");
+            Assert.Equal(new byte[] { 1, 2 }, Scalar("Select Eml_Content From Table_Template Where Eml_Name = 'Own'"));
+
+            // The factory set shipped beside the program (Application.StartupPath is the test host's here).
+            new C_XmlDbTemplate(Program.DataModul.DbConnection).ImportFactoryXmlTables(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Factory"), false);
+            Assert.Equal(2, Convert.ToInt32(Scalar("Select Count(*) From Table_Template")));
+            Assert.Contains("Subject: News for [[Address_FirstName]]", System.Text.Encoding.UTF8.GetString(new C_DataModulTemplates(Program.DataModul).GetTemplate(null, "Newsletter", null, null)));
+        }
+
+        [Fact]
         public void ANewLanguageIsKeptAndAsksForARestart()
         {
             var form = Open(settingGroup.BasicSetting);

@@ -479,6 +479,11 @@ namespace TalsaNix
                         textBoxFromEmail.Text = fromEmail;
                         textBoxFromName.Text = fromName;
                         textBoxSubject.Text = C_EmailReader.GetMimeContent(mime, "subject", 0);
+                        // On Mono a control's binding starts when its tab page is first shown and then
+                        // reads the row, so the row gets the values too.
+                        row["Camp_FromEmail"] = textBoxFromEmail.Text;
+                        row["Camp_FromName"] = textBoxFromName.Text;
+                        row["Camp_Subject"] = textBoxSubject.Text;
                     }
                 }
                 catch (Exception ex)

@@ -1437,6 +1437,7 @@ namespace TalsaNix
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormSetting_FormClosing);
             this.Load += new System.EventHandler(this.FormSetting_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormSetting_KeyDown);
+            this.KeyPreview = true; // the hidden tools' keys (Ctrl+Alt+S, Ctrl+Alt+T) also reach the form when a control has the focus
             this.c_NBTabControlSettings.ResumeLayout(false);
             this.tabPageSMTPSetting.ResumeLayout(false);
             this.tabPageSMTPSetting.PerformLayout();
