@@ -68,6 +68,7 @@ namespace TalsaNix.Tests
             var form = Open(settingGroup.SMTPSetting);
             string to = "settings." + Guid.NewGuid().ToString("N").Substring(0, 8) + "@example.test";
             Set(form, "textBoxSMTPServerName", "127.0.0.1");
+            Set(form, "comboBoxSMTPPort", "");   // on the way to another port; the screen stays
             Set(form, "comboBoxSMTPPort", Environment.GetEnvironmentVariable("TALSANIX_SMTP_PORT") ?? "12525");
             Set(form, "textBoxEmailFrom", "sender@example.test");
             Set(form, "textBoxToEmail", to);
@@ -117,15 +118,16 @@ namespace TalsaNix.Tests
             Click(form, "buttonCancel_Click");
         }
 
-        // Adds a POP3 account on Dovecot through FormSettingPop3Imap and tests it from the list.
-        static string AddAccountAndTest(string password)
+        // Adds a POP3 (or IMAP) account on Dovecot through FormSettingPop3Imap and tests it from the list.
+        static string AddAccountAndTest(string password, string type = "POP3")
         {
             C_DataModulSql.Execute(Program.DataModul.DbConnection, null, "Delete From Table_Pop");
             var form = Open(settingGroup.PopImapSetting);
             Click(form, "buttonIncServerAdd_Click");
             var edit = Top<FormSettingPop3Imap>();
             Set(edit, "textBoxServer", "127.0.0.1");
-            Set(edit, "comboBoxPort", "11110");
+            Get<ComboBox>(edit, "comboBoxServerType").SelectedIndex = type == "IMAP" ? 1 : 0;
+            Set(edit, "comboBoxPort", Environment.GetEnvironmentVariable("TALSANIX_" + type + "_PORT") ?? (type == "IMAP" ? "11143" : "11110"));
             Set(edit, "textBoxLoginName", "test");
             Set(edit, "textBoxPassword", password);
             Click(edit, "buttonSave_Click");
@@ -149,6 +151,14 @@ namespace TalsaNix.Tests
                 Click(form, "buttonIncServerDelete_Click");
             Click(form, "buttonSave_Click");
             Assert.Equal(0, Convert.ToInt32(Scalar("Select Count(*) From Table_Pop")));
+        }
+
+        [Fact]
+        public void AnImapAccountIsKeptAsImapAndTestedOverImap()
+        {
+            Assert.Contains("Succeeded", AddAccountAndTest("secret", "IMAP"));
+            Click(Top<FormSetting>(), "buttonSave_Click");
+            Assert.Equal("IMAP", Scalar("Select Pop_ServerType From Table_Pop"));
         }
 
         [Fact]
@@ -201,6 +211,9 @@ namespace TalsaNix.Tests
                 form.GetType().GetMethod("ChoiceSettingGroup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { Get<Button>(form, "buttonUserSetting") });
                 Assert.Contains(d.Shown, t => t.Contains(I_Functions.getResourceString("EditionLimitation")));
             }
+            // No tab strip above the pages, whose Users tab would pass the check.
+            var pages = Get<TabControl>(form, "c_NBTabControlSettings");
+            Assert.True(pages.SelectedTab.Top <= 0);
             try
             {
                 C_Data.ApplicationType = C_Data.ApplicationTypeEnum.Enterprise;
@@ -229,6 +242,7 @@ namespace TalsaNix.Tests
             Click(form, "buttonLog_Click");
             var log = Top<FormLog>();
             Assert.Contains(Get<DataTable>(log, "tableLog").Rows.Cast<DataRow>(), r => (string)r["Log_Message"] == "Settings log entry");
+            Assert.Contains(Get<DataGridView>(log, "dataGridViewLog").Rows.Cast<DataGridViewRow>(), r => "InvalidOperationException".Equals(r.Cells["ColumnLogType"].Value));
             using (new Dialogs(DialogResult.Yes))
                 Click(log, "buttonDelete_Click");
             Assert.Empty(Get<DataTable>(log, "tableLog").Rows);
@@ -264,7 +278,11 @@ namespace TalsaNix.Tests
             Set(form, "textBoxBackupPath", Path.Combine(dir, "TalsaNixBackup.BAK"));
             Get<CheckBox>(form, "checkBoxAutoBackup").Checked = true;
             Get<CheckBox>(form, "checkBoxAutoBackupQuestion").Checked = false;
+            Get<NumericUpDown>(form, "numericUpDownBackupLimit").Value = 7;
             Click(form, "buttonSave_Click");
+            var stored = new C_Options(Program.Options.Settings);
+            stored.LoadAutobackup();
+            Assert.Equal(7, stored.AutoBackup.BackupLimit);
             Properties.Settings.Default.ShowAppCloseDialog = false;
             try
             {

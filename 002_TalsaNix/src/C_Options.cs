@@ -103,7 +103,8 @@ namespace TalsaNix
             Settings.SetValue(GroupName, "AutoBackupShowQuestion", AutoBackup.ShowQuestion);
             Settings.SetValue(GroupName, "AutoBackupOnePerDay", AutoBackup.OnePerDay);
             Settings.SetValue(GroupName, "AutoBackupDeleteOld", AutoBackup.DeleteOld);
-            Settings.SetValue(GroupName, "AutoBackupLimit", AutoBackup.BackupLimit);
+            // As object: an int would choose SetValue(name, value, orderIndex).
+            Settings.SetValue(GroupName, "AutoBackupLimit", (object)AutoBackup.BackupLimit);
         }
 
         private bool GetBool(string name, bool defaultValue)

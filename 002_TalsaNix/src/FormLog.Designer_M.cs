@@ -36,6 +36,10 @@ namespace TalsaNix
             I_FormUtils.SetColorLineOnControl(this, panelFilter);
 
             this.tableLog = new System.Data.DataTable("Table_Log");
+            // Mono's grid binds only the columns its data has when it is bound, so they are there first.
+            this.tableLog.Columns.Add("Log_Date", typeof(System.DateTime));
+            foreach (string column in new string[] { "Log_Type", "Log_Command", "Log_Data", "Log_Message" })
+                this.tableLog.Columns.Add(column, typeof(string));
 
             this.dataGridViewLog.AutoGenerateColumns = false;
             this.bindingSourceLog.DataSource = this.tableLog;

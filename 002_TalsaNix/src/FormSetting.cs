@@ -292,7 +292,7 @@ namespace TalsaNix
                 // All option bindings use OnPropertyChanged, so c_Options changes while the user
                 // types. Cancel undoes this only by reloading the options.
                 textBoxSMTPServerName.DataBindings.Add("Text", c_Options.SmtpOptions, "Host", false, DataSourceUpdateMode.OnPropertyChanged);
-                comboBoxSMTPPort.DataBindings.Add("Text", c_Options.SmtpOptions, "Port", false, DataSourceUpdateMode.OnPropertyChanged);
+                comboBoxSMTPPort.DataBindings.Add("Text", c_Options.SmtpOptions, "Port", true, DataSourceUpdateMode.OnPropertyChanged);
                 textBoxSMTPLogin.DataBindings.Add("Text", c_Options.SmtpOptions, "UserName", false, DataSourceUpdateMode.OnPropertyChanged);
                 textBoxSMTPPassword.DataBindings.Add("Text", c_Options.SmtpOptions, "Password", false, DataSourceUpdateMode.OnPropertyChanged);
                 checkBoxOutgoingAuthentication.DataBindings.Add("Checked", c_Options.SmtpOptions, "RequireAuthentication", false, DataSourceUpdateMode.OnPropertyChanged);

@@ -159,6 +159,9 @@ namespace TalsaNix {
 		}
 
 		private void comboBoxServerType_SelectedIndexChanged(object sender, System.EventArgs e) {
+			// Mono raises no TextChanged for a drop-down list, so the chosen type is written here.
+			foreach (Binding binding in comboBoxServerType.DataBindings)
+				binding.WriteValue();
 		}
 
 		private void buttonSave_Click(object sender, System.EventArgs e) {

@@ -190,6 +190,26 @@ namespace EasyEmailClient
 
         #endregion
 
+        #region DisplayRectangle
+        /// <summary>
+        /// The page area as WndProc makes it on Windows. Mono sends no TCM_ADJUSTRECT, so without
+        /// this the tab strip stays visible and its tabs open pages that the buttons guard.
+        /// </summary>
+        public override System.Drawing.Rectangle DisplayRectangle
+        {
+            get
+            {
+                if (_showTabCaptions || this.DesignMode)
+                    return base.DisplayRectangle;
+                System.Drawing.Rectangle rect = this.ClientRectangle;
+                if (!_showBoder)
+                    rect.Inflate(_borderSize, _borderSize);
+                return rect;
+            }
+        }
+
+        #endregion
+
         #region HideTabPage
 
         /// <summary>
