@@ -51,6 +51,30 @@ namespace TalsaNix
         }
 
         /// <summary>
+        /// A flat button of a screen's tool row, its image (if any) before the text, that runs click.
+        /// </summary>
+        public static Button AddToolButton(Control parent, string text, Image image, int left, int top, int width, System.EventHandler click)
+        {
+            Button button = Add(parent, new Button { Text = text, Image = image, TextImageRelation = TextImageRelation.ImageBeforeText, FlatStyle = FlatStyle.Flat, Height = 30 }, left, top, width);
+            button.Click += click;
+            return button;
+        }
+
+        /// <summary>
+        /// A message filling the dialog above a full-width OK button; returns the message's label.
+        /// </summary>
+        public static Label SetMessageDialog(Form form, int height)
+        {
+            Label label = new Label { Dock = DockStyle.Fill, Padding = new Padding(12) };
+            Button buttonOk = new Button { Text = Properties.Resources.buttonMsgOK, DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+            form.Controls.Add(label);
+            form.Controls.Add(buttonOk);
+            form.AcceptButton = buttonOk;
+            SetDialog(form, Application.ProductName, 400, height);
+            return label;
+        }
+
+        /// <summary>
         /// Call after all controls are added.
         /// </summary>
         public static void Finish(Form form)

@@ -52,9 +52,7 @@ namespace TalsaNix
 
         private Button AddButton(string text, Image image, int left, EventHandler click)
         {
-            Button button = C_DialogLayout.Add(this, new Button { Text = text, Image = image, TextImageRelation = TextImageRelation.ImageBeforeText, FlatStyle = FlatStyle.Flat, Height = 30 }, left, 42, 125);
-            button.Click += click;
-            return button;
+            return C_DialogLayout.AddToolButton(this, text, image, left, 42, 125, click);
         }
 
         /// <summary>The lists of the campaign group shown; the address screen's list is preselected.</summary>

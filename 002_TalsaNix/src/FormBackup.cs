@@ -29,9 +29,7 @@ namespace TalsaNix
 
         private Button AddButton(string text, int left, EventHandler click)
         {
-            Button button = C_DialogLayout.Add(this, new Button { Text = text, FlatStyle = FlatStyle.Flat, Height = 30 }, left, 50, 100);
-            button.Click += click;
-            return button;
+            return C_DialogLayout.AddToolButton(this, text, null, left, 50, 100, click);
         }
 
         private void Run(bool backup)

@@ -65,9 +65,7 @@ namespace TalsaNix
 
         private Button AddButton(string text, Image image, int left, EventHandler click)
         {
-            Button button = C_DialogLayout.Add(this, new Button { Text = text, Image = image, TextImageRelation = TextImageRelation.ImageBeforeText, FlatStyle = FlatStyle.Flat, Height = 30 }, left, 42, 100);
-            button.Click += click;
-            return button;
+            return C_DialogLayout.AddToolButton(this, text, image, left, 42, 100, click);
         }
 
         private DataTable TableBlockList

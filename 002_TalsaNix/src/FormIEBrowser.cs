@@ -51,9 +51,7 @@ namespace TalsaNix
 
         private Button AddButton(string text, Image image, int left, int top, EventHandler click)
         {
-            Button button = C_DialogLayout.Add(this, new Button { Text = text, Image = image, TextImageRelation = TextImageRelation.ImageBeforeText, FlatStyle = FlatStyle.Flat, Height = 30 }, left, top, 115);
-            button.Click += click;
-            return button;
+            return C_DialogLayout.AddToolButton(this, text, image, left, top, 115, click);
         }
 
         /// <summary>

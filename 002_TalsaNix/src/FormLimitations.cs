@@ -12,18 +12,8 @@ namespace TalsaNix
 
         public FormLimitations()
         {
-            labelMessage = new Label();
-            labelMessage.Dock = DockStyle.Fill;
-            labelMessage.Padding = new Padding(12);
+            labelMessage = C_DialogLayout.SetMessageDialog(this, 160);
             labelMessage.Text = I_Functions.getResourceString("EditionLimitation");
-            Button buttonOk = new Button();
-            buttonOk.Text = Properties.Resources.buttonMsgOK;
-            buttonOk.DialogResult = DialogResult.OK;
-            buttonOk.Dock = DockStyle.Bottom;
-            Controls.Add(labelMessage);
-            Controls.Add(buttonOk);
-            AcceptButton = buttonOk;
-            C_DialogLayout.SetDialog(this, Application.ProductName, 400, 160);
         }
 
         public static DialogResult ShowFormDialog(Form owner, string message)

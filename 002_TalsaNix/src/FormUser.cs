@@ -44,9 +44,7 @@ namespace TalsaNix
 
         private Button AddButton(string text, Image image, int left, EventHandler click)
         {
-            Button button = C_DialogLayout.Add(this, new Button { Text = text, Image = image, TextImageRelation = TextImageRelation.ImageBeforeText, FlatStyle = FlatStyle.Flat, Height = 30 }, left, 12, 100);
-            button.Click += click;
-            return button;
+            return C_DialogLayout.AddToolButton(this, text, image, left, 12, 100, click);
         }
 
         private void LoadData()

@@ -12,17 +12,7 @@ namespace TalsaNix
 
         public FormUserRestriction()
         {
-            labelMessage = new Label();
-            labelMessage.Dock = DockStyle.Fill;
-            labelMessage.Padding = new Padding(12);
-            Button buttonOk = new Button();
-            buttonOk.Text = Properties.Resources.buttonMsgOK;
-            buttonOk.DialogResult = DialogResult.OK;
-            buttonOk.Dock = DockStyle.Bottom;
-            Controls.Add(labelMessage);
-            Controls.Add(buttonOk);
-            AcceptButton = buttonOk;
-            C_DialogLayout.SetDialog(this, Application.ProductName, 400, 140);
+            labelMessage = C_DialogLayout.SetMessageDialog(this, 140);
         }
 
         /// <summary>
