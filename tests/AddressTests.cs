@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static TalsaNix.Tests.Reflect;
 
 namespace TalsaNix.Tests
 {
@@ -12,12 +13,7 @@ namespace TalsaNix.Tests
     [Collection("Program")]
     public class AddressTests
     {
-        static T Last<T>() where T : I_Form => Program.FormMain.panelMain.Controls.OfType<T>().Last();
-        static object Member(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-        static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
-        static void Click(object form, string handler) => Call(form, handler, null, EventArgs.Empty);
         static void Press(object form, string button) => ((Button)Member(form, button)).PerformClick();
-        static object Scalar(string sql, params object[] p) => C_DataModulSql.Command(Program.DataModul.DbConnection, null, sql, p).ExecuteScalar();
         static int Count(string sql, params object[] p) => Convert.ToInt32(Scalar(sql, p));
         static int Binds(string email) => Count("SELECT COUNT(*) FROM Table_SubscriberBind, Table_Subscriber WHERE SubsB_Subscriber_GUID = Subs_GUID AND Subs_Email = @E", "@E", email);
 
@@ -40,7 +36,7 @@ namespace TalsaNix.Tests
                     I_FormUtils.CloseActualForm();
                 I_FormUtils.ShowForm(formTypeIndex.Address);
             }
-            return Last<FormAddress>();
+            return Top<FormAddress>();
         }
 
         static string[] Emails() => Program.FormMain.TabSubscriber.Rows.Cast<DataRow>().Select(r => (string)r["Subs_Email"]).ToArray();
@@ -58,7 +54,7 @@ namespace TalsaNix.Tests
         static FormAddressEdit Edit(FormAddress address, string open, string email, string button, params string[] lists)
         {
             Call(address, open);
-            var edit = Last<FormAddressEdit>();
+            var edit = Top<FormAddressEdit>();
             if (email != null)
             {
                 ((TextBox)Member(edit, "textBoxEmail")).Text = email;
@@ -100,19 +96,19 @@ namespace TalsaNix.Tests
         {
             var address = OpenAddress("");
             Click(address, "buttonEditSubscribeList_Click");
-            var lists = Last<FormAddressList>();
+            var lists = Top<FormAddressList>();
             foreach (string name in new[] { "Lists A", "Lists B" })
             {
                 Call(lists, "Insert");
-                ((TextBox)Member(Last<FormAddressListEdit>(), "textBoxName")).Text = name;
-                Click(Last<FormAddressListEdit>(), "buttonSave_Click");
+                ((TextBox)Member(Top<FormAddressListEdit>(), "textBoxName")).Text = name;
+                Click(Top<FormAddressListEdit>(), "buttonSave_Click");
             }
             Assert.Equal(1, Count("SELECT COUNT(*) FROM Table_SubscriberList WHERE SubsL_Name = 'Lists B'"));
             Assert.Equal("Lists B", ((DataRowView)Program.FormMain.bindingSourceSubscriberList.Current)["SubsL_Name"]);
 
             Call(lists, "Edit");
-            ((TextBox)Member(Last<FormAddressListEdit>(), "textBoxName")).Text = "Lists C";
-            Click(Last<FormAddressListEdit>(), "buttonSave_Click");
+            ((TextBox)Member(Top<FormAddressListEdit>(), "textBoxName")).Text = "Lists C";
+            Click(Top<FormAddressListEdit>(), "buttonSave_Click");
             Assert.Equal(0, Count("SELECT COUNT(*) FROM Table_SubscriberList WHERE SubsL_Name = 'Lists B'"));
 
             Import((string)((DataRowView)Program.FormMain.bindingSourceSubscriberList.Current)["SubsL_GUID"], "only@lists.example");
@@ -147,9 +143,9 @@ namespace TalsaNix.Tests
             Assert.Null(Program.FormMain.panelMain.Controls.OfType<FormAddressEdit>().FirstOrDefault());
             Program.FormMain.bindingSourceSubscriber.Position = 0;
             Click(address, "buttonCopy_Click");
-            ((TextBox)Member(Last<FormAddressEdit>(), "textBoxEmail")).Text = "ann.copy@jobs.example";
-            ((DataTable)Member(Last<FormAddressEdit>(), "_tableSubscriberList")).Select("SubsL_GUID = '" + a + "'")[0]["SubsL_Select"] = true;
-            Press(Last<FormAddressEdit>(), "buttonSave");
+            ((TextBox)Member(Top<FormAddressEdit>(), "textBoxEmail")).Text = "ann.copy@jobs.example";
+            ((DataTable)Member(Top<FormAddressEdit>(), "_tableSubscriberList")).Select("SubsL_GUID = '" + a + "'")[0]["SubsL_Select"] = true;
+            Press(Top<FormAddressEdit>(), "buttonSave");
             Assert.Equal("Ann Lee", Scalar("SELECT Subs_LastName FROM Table_Subscriber WHERE Subs_Email = 'ann.copy@jobs.example'"));
 
             Program.FormMain.bindingSourceSubscriber.Position = Program.FormMain.bindingSourceSubscriber.Find("Subs_Email", "ann@jobs.example");
@@ -166,7 +162,7 @@ namespace TalsaNix.Tests
             Import(list, "close@jobs.example");
             var address = OpenAddress(list);
             Call(address, "Edit");
-            ((TextBox)Member(Last<FormAddressEdit>(), "textBoxFirstName")).Text = "Changed";
+            ((TextBox)Member(Top<FormAddressEdit>(), "textBoxFirstName")).Text = "Changed";
             using (var dialogs = new Dialogs(DialogResult.Yes))
             {
                 I_FormUtils.CloseActualForm();
@@ -239,14 +235,14 @@ namespace TalsaNix.Tests
             {
                 C_Data.ApplicationType = C_Data.ApplicationTypeEnum.Professional;
                 Click(address, "massChangeOfFieldToolStripMenuItem_Click");
-                var change = Last<FormAddressMassChange>();
+                var change = Top<FormAddressMassChange>();
                 ((ComboBox)Member(change, "comboBoxField")).SelectedIndex = ((ComboBox)Member(change, "comboBoxField")).FindStringExact(address.dataGridViewSubscriber.Columns["Subs_City"].HeaderText);
                 ((TextBox)Member(change, "textBoxValue")).Text = "Brno";
                 Click(change, "buttonChange_Click");
                 Assert.Equal(2, Count("SELECT COUNT(*) FROM Table_Subscriber WHERE Subs_City = 'Brno' AND Subs_Email LIKE '%@export.example'"));
 
                 Click(address, "funkcia2ToolStripMenuItem_Click");
-                Assert.Equal(Emails(), Export(Last<FormExport>()));
+                Assert.Equal(Emails(), Export(Top<FormExport>()));
             }
             finally
             {
@@ -269,7 +265,7 @@ namespace TalsaNix.Tests
             {
                 C_Data.ApplicationType = C_Data.ApplicationTypeEnum.Professional;
                 Click(address, "funkcia2ToolStripMenuItem_Click");
-                var export = Last<FormExport>();
+                var export = Top<FormExport>();
                 ((ComboBox)Member(export, "comboBoxExportContent")).SelectedIndex = 1;
                 ((CheckBox)Member(export, "checkBoxFilter")).Checked = false;
                 string[] lines = Export(export);
@@ -293,7 +289,7 @@ namespace TalsaNix.Tests
             C_DataModul.ExecuteNonQuery(Program.DataModul.DbConnection, "UPDATE Table_Subscriber SET Subs_ReturnCount = 3 WHERE Subs_Email IN ('bounce@returned.example', 'again@returned.example')");
             var address = OpenAddress(list);
             Click(address, "returnedMessagesToolStripMenuItem_Click");
-            var returned = Last<FormAddressReturned>();
+            var returned = Top<FormAddressReturned>();
             ((NumericUpDown)Member(returned, "numericUpDownCount")).Value = 2;
             Assert.Equal(2, ((DataTable)Member(returned, "tableReturned")).Rows.Count);
             C_DataModul.ExecuteNonQuery(Program.DataModul.DbConnection, "UPDATE Table_Subscriber SET Subs_ReturnCount = 1 WHERE Subs_Email = 'again@returned.example'");
@@ -315,7 +311,7 @@ namespace TalsaNix.Tests
             File.WriteAllText(page, "<p>Write to <a href=\"mailto:Info@Web.example\">Info@Web.example</a>, sales@web.example.</p>");
             var address = OpenAddress(list);
             Click(address, "funkcia1ToolStripMenuItem_Click");
-            var browser = Last<FormIEBrowser>();
+            var browser = Top<FormIEBrowser>();
             ((TextBox)Member(browser, "textBoxUrl")).Text = new Uri(page).AbsoluteUri;
             Call(browser, "Navigate");
             using (var dialogs = new Dialogs(DialogResult.OK))

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static TalsaNix.Tests.Reflect;
 
 namespace TalsaNix.Tests
 {
@@ -18,9 +19,6 @@ namespace TalsaNix.Tests
             return Program.FormMain.panelMain.Controls.OfType<T>().Last();
         }
 
-        static object Member(object form, string name) => form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        static void Call(object form, string name, params object[] args) => form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-        static object Scalar(string sql) => C_DataModulSql.Command(Program.DataModul.DbConnection, null, sql).ExecuteScalar();
         static int Count(string address) => Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_BlockList WHERE Block_Address = '" + address + "'"));
 
         // New (or Edit on the current row) on the list, the address typed into the edit screen, Save.

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static TalsaNix.Tests.Reflect;
 
 namespace TalsaNix.Tests
 {
@@ -12,11 +13,6 @@ namespace TalsaNix.Tests
     [Collection("Program")]
     public class CampaignTests
     {
-        static T Top<T>() where T : I_Form => Program.FormMain.panelMain.Controls.OfType<T>().Last();
-        static T Get<T>(object form, string name) => (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
-        static object Call(object form, string name, params object[] args) => form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, args.Length == 0 ? null : args);
-        static void Click(object form, string handler) => Call(form, handler, null, EventArgs.Empty);
-        static object Scalar(string sql, params object[] p) => C_DataModulSql.Command(Program.DataModul.DbConnection, null, sql, p).ExecuteScalar();
         static void Pump() { for (int i = 0; i < 5; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); } }
         // Mono's file dialogs take a file only through their own Open / Save button.
         static void FileDialog(Action job)

@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using Xunit;
+using static TalsaNix.Tests.Reflect;
 
 namespace TalsaNix.Tests
 {
@@ -15,9 +16,7 @@ namespace TalsaNix.Tests
     [Collection("Program")]
     public class ImportTests
     {
-        static object Member(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         static void Set(object o, string name, string text) => ((Control)Member(o, name)).Text = text;
-        static void Click(object o, string handler) => o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
         static void Sql(string sql) => C_DataModul.ExecuteNonQuery(Program.DataModul.DbConnection, sql);
         static int Count(string sql) => Convert.ToInt32(C_DataModul.ExecuteScalar(Program.DataModul.DbConnection, "SELECT COUNT(*) FROM " + sql));
         static bool On(FormImport f, string page) => ((TabControl)Member(f, "TabControlImportWizard")).SelectedTab == Member(f, page);

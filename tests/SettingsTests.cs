@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static TalsaNix.Tests.Reflect;
 
 namespace TalsaNix.Tests
 {
@@ -12,12 +13,7 @@ namespace TalsaNix.Tests
     [Collection("Program")]
     public class SettingsTests
     {
-        static T Top<T>() where T : I_Form => Program.FormMain.panelMain.Controls.OfType<T>().Last();
-        static T Get<T>(object form, string name) => (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
-        static void Click(object form, string handler) =>
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
         static void Set(object form, string control, string text) => Get<Control>(form, control).Text = text;
-        static object Scalar(string sql, params object[] p) => C_DataModulSql.Command(Program.DataModul.DbConnection, null, sql, p).ExecuteScalar();
 
         // The texts of the message boxes that the action shows, each answered with OK; a file dialog gets the file.
         static string Answered(Action action, string file = null)
