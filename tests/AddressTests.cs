@@ -217,6 +217,30 @@ namespace TalsaNix.Tests
             I_FormUtils.CloseActualForm();
         }
 
+        // Each field the filter panel offers gives as many rows as the count says, in one list and in all lists.
+        [Fact]
+        public void EveryFieldOfTheFilterPanelFiltersTheRowsAndTheCountOfOneListAndOfAll()
+        {
+            string list = NewList("Panel");
+            Import(list, "in@panel.example", "out@panel.example");
+            C_DataModulSql.Execute(Program.DataModul.DbConnection, null, "INSERT INTO Table_Unsubscribe (Unsub_Email, Unsub_SubsLGuid) VALUES ('out@panel.example', @L)", "@L", list);
+            var address = OpenAddress(list, C_DataModulSubscriber.SubscribersViewType.AllAddresses);
+            ((I_DBNavigator)Member(address, "i_DBNavigatorSubcribers")).RecordViewOnPage = 1000;
+            var panel = (UsFilterLib.C_FilterPanel)Member(address, "c_FilterPanelSubscriber");
+            Click(address, "buttonFilterSet_Click");
+            foreach (string shown in new[] { "Panel", Properties.Resources.AllSubscriberList })
+            {
+                address.comboBoxSubscriberList.SelectedIndex = address.comboBoxSubscriberList.FindStringExact(shown);
+                foreach (string field in Fields(panel))
+                {
+                    panel.XmlString = NotEmpty(field);
+                    Click(address, "buttonFilterApply_Click");
+                    Assert.Equal(Emails().Length.ToString(), address.labelSubscriberCount.Text);
+                }
+            }
+            I_FormUtils.CloseActualForm();
+        }
+
         // The Free edition refuses export and mass change; behind the check (another edition) both run.
         [Fact]
         public void ExportAndMassChangeRunOnlyBehindTheFreeEditionCheck()

@@ -245,6 +245,33 @@ namespace TalsaNix.Tests
             I_FormUtils.CloseActualForm();
         }
 
+        // Each field the filter panel offers gives as many rows as the count says; the grid starts below the open panel.
+        [Fact]
+        public void EveryFieldOfTheFilterPanelFiltersTheRowsAndTheCountBelowThePanel()
+        {
+            C_DataModulSql.Execute(Program.DataModul.DbConnection, null,
+                "INSERT INTO Table_SubscriberList (SubsL_GUID, SubsL_Name) VALUES (@L, 'Panel list');" +
+                "INSERT INTO Table_Campaign (Camp_GUID, Camp_Name) VALUES (@C, 'Panel news');" +
+                "INSERT INTO Table_SubscriberListBind (SubsLB_Campaign_GUID, SubsLB_SubscriberList_GUID) VALUES (@C, @L)",
+                "@L", Guid.NewGuid().ToString("N"), "@C", Guid.NewGuid().ToString("N"));
+            var list = OpenList();
+            Get<ComboBox>(list, "comboBoxCampaignGroup").SelectedValue = "*";
+            Get<I_DBNavigator>(list, "i_DBNavigator1").RecordViewOnPage = 1000;
+            var panel = Get<UsFilterLib.C_FilterPanel>(list, "c_FilterPanelBlock");
+            Click(list, "buttonFilterSet_Click");
+            Assert.True(Get<I_DataGridView>(list, "dataGridViewCampaign").Top >= Get<Panel>(list, "panelFilter").Bottom);
+            foreach (string field in Fields(panel))
+            {
+                panel.XmlString = NotEmpty(field);
+                Click(list, "buttonFilterApply_Click");
+                Assert.Equal(Names(list).Length.ToString(), Get<Label>(list, "labelCount").Text);
+            }
+            panel.XmlString = "<Filter><Condition Join='AND' Field='Address_List' Operator='Contains' Value='panel list'/></Filter>";
+            Click(list, "buttonFilterApply_Click");
+            Assert.Equal(new[] { "Panel news" }, Names(list));
+            I_FormUtils.CloseActualForm();
+        }
+
         [Fact]
         public void GroupsAreEditedAndACampaignMovedOnlyInTheEnterpriseEdition()
         {

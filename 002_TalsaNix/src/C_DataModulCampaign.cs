@@ -55,6 +55,11 @@ namespace TalsaNix
             C_DataModulSql.Fill(table, dbConnection, null, "Select * From Table_CampaignGroup Order By CampG_Name");
         }
 
+        /// <summary>The campaigns with the names of each one's address lists in Address_List, so that a filter can name it.</summary>
+        const string Campaigns = "(Select Table_Campaign.*, CAST(ISNULL((Select STRING_AGG(SL.SubsL_Name, ', ') WITHIN GROUP (Order By SL.SubsL_Name) " +
+            "From Table_SubscriberListBind SB INNER JOIN Table_SubscriberList SL ON SL.SubsL_GUID = SB.SubsLB_SubscriberList_GUID " +
+            "Where SB.SubsLB_Campaign_GUID = Table_Campaign.Camp_GUID), N'') AS nvarchar(max)) AS Address_List From Table_Campaign) C";
+
         /// <summary>
         /// The WHERE text for a group ("*" all, "" campaigns without an existing group, otherwise
         /// the group's id) and the filter panel's SQL; the group id goes in as @GroupId.
@@ -88,25 +93,13 @@ namespace TalsaNix
             string orderBy = sortColumnAndOrder;
             if (string.IsNullOrEmpty(orderBy) || !orderBy.StartsWith("Camp_", StringComparison.OrdinalIgnoreCase))
                 orderBy = "Camp_Name";
-            string sql = "SELECT * FROM (SELECT ROW_NUMBER() OVER (ORDER BY " + orderBy + ") AS RowNum, Table_Campaign.* FROM Table_Campaign WHERE " + where + ") S1 " +
+            string sql = "SELECT * FROM (SELECT ROW_NUMBER() OVER (ORDER BY " + orderBy + ") AS RowNum, C.* FROM " + Campaigns + " WHERE " + where + ") S1 " +
                 "WHERE RowNum BETWEEN @StartRow AND @MaxRow ORDER BY RowNum";
             parameters.AddRange(new object[] { "@StartRow", startRow, "@MaxRow", maxRow });
 
             DataTable table = dataSet.Tables["Table_Campaign"];
             table.Clear();
             C_DataModulSql.Fill(table, dbConnection, null, sql, parameters.ToArray());
-
-            foreach (DataRow row in table.Rows)
-            {
-                DataTable lists = C_DataModulSql.Fill(new DataTable(), dbConnection, null,
-                    "Select SL.SubsL_Name From Table_SubscriberListBind SB INNER JOIN Table_SubscriberList SL ON SL.SubsL_GUID = SB.SubsLB_SubscriberList_GUID " +
-                    "Where SB.SubsLB_Campaign_GUID = @CampaignGuid Order By SL.SubsL_Name", "@CampaignGuid", row["Camp_GUID"]);
-                List<string> names = new List<string>();
-                foreach (DataRow list in lists.Rows)
-                    names.Add(list["SubsL_Name"].ToString());
-                row["Address_List"] = string.Join(", ", names.ToArray());
-            }
-            table.AcceptChanges();
         }
 
         /// <summary>
@@ -128,7 +121,7 @@ namespace TalsaNix
         public int GetCampaignCount(DbConnection dbConnection, string groupId, string sqlFilter)
         {
             List<object> parameters = new List<object>();
-            string sql = "Select Count(*) From Table_Campaign Where " + CampaignWhere(groupId, sqlFilter, parameters);
+            string sql = "Select Count(*) From " + Campaigns + " Where " + CampaignWhere(groupId, sqlFilter, parameters);
             return Convert.ToInt32(C_DataModulSql.Command(dbConnection, null, sql, parameters.ToArray()).ExecuteScalar());
         }
 

@@ -619,6 +619,10 @@ namespace TalsaNix
                 // Visual part for filter
                 panelFilter.Visible = value;
                 buttonFilterSet.Visible = !value;
+                // The grid starts under the filter panel while the panel is shown.
+                int top = value ? panelFilter.Bottom : panelFilter.Top;
+                dataGridViewCampaign.Height += dataGridViewCampaign.Top - top;
+                dataGridViewCampaign.Top = top;
             }
         }
         #endregion

@@ -250,7 +250,7 @@ static class Translator
             t.InsertRange(pos + 1, n);
         }
 
-        // functions: COUNT gives int as in SQL Server (text where SERVERPROPERTY is UNIONed with counts), CAST types, renames
+        // functions: COUNT gives int as in SQL Server (text where SERVERPROPERTY is UNIONed with counts), CAST types, STRING_AGG's order, renames
         bool variant = t.Any(x => x.Is("SERVERPROPERTY"));
         for (int i = t.Count - 2; i >= 0; i--)
         {
@@ -274,6 +274,13 @@ static class Translator
                 var type = t.GetRange(asAt + 1, close - asAt - 1);
                 t.RemoveRange(asAt + 1, close - asAt - 1);
                 t.Insert(asAt + 1, new Tok(TK.Raw, MapType(type)));
+            }
+            else if (f == "STRING_AGG" && Get(t, close + 1).Is("WITHIN"))
+            {   // STRING_AGG(x, d) WITHIN GROUP (ORDER BY y) -> string_agg(x, d ORDER BY y)
+                int end = Close(t, close + 3);
+                var order = t.GetRange(close + 4, end - close - 4);
+                t.RemoveRange(close, end - close + 1);
+                t.InsertRange(close, order.Append(new Tok(TK.Op, ")")));
             }
             else if (f == "ISNULL") t[i].T = "COALESCE";
             else if (f == "LEN") t[i].T = "LENGTH";

@@ -36,6 +36,11 @@ namespace UsFilterLib
             new Item { Key = "NotEmpty", Label = "is not empty" },
         };
 
+        // Columns the list screens' queries compute where the filter's WHERE can't see them, so they are not
+        // offered: the page's row number (given after the filter) and the subscribed flag of a list (neither
+        // the subscribers' count nor the all-lists view has it).
+        private static readonly string[] Computed = { "RowNum", "Subscribed" };
+
         private static readonly Item[] Joins = { new Item { Key = "AND", Label = "and" }, new Item { Key = "OR", Label = "or" } };
 
         private readonly List<Item> _fields = new List<Item>();
@@ -53,7 +58,7 @@ namespace UsFilterLib
             Controls.Add(_panel);
         }
 
-        /// <summary>The grid whose bound columns (DataPropertyName → HeaderText) are offered as fields.</summary>
+        /// <summary>The grid whose bound columns (DataPropertyName → HeaderText) are offered as fields, but for the computed ones.</summary>
         public DataGridView DataGridView
         {
             get { return _dataGridView; }
@@ -64,7 +69,7 @@ namespace UsFilterLib
                     return;
                 _fields.Clear();
                 foreach (DataGridViewColumn column in value.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex))
-                    if (column.Visible && !string.IsNullOrEmpty(column.DataPropertyName))
+                    if (column.Visible && !string.IsNullOrEmpty(column.DataPropertyName) && !Computed.Contains(column.DataPropertyName))
                         _fields.Add(new Item { Key = column.DataPropertyName, Label = column.HeaderText, Type = column.ValueType });
                 RefreshFieldLists();
             }
