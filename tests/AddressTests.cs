@@ -155,6 +155,37 @@ namespace TalsaNix.Tests
             I_FormUtils.CloseActualForm();
         }
 
+        // A list's tick clicked in the editor's grid, as a user clicks it.
+        static void Tick(FormAddressEdit edit, string list)
+        {
+            var grid = Get<DataGridView>(edit, "dataGridViewSubscriberList");
+            var row = grid.Rows.Cast<DataGridViewRow>().First(r => (string)((DataRowView)r.DataBoundItem)["SubsL_GUID"] == list);
+            grid.FirstDisplayedScrollingRowIndex = row.Index;
+            var cell = grid.GetCellDisplayRectangle(0, row.Index, false);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            Call(grid, "OnMouseDown", click);
+            Call(grid, "OnMouseUp", click);
+            Call(grid, "OnMouseClick", click);
+        }
+
+        // The parent's list preselected, another ticked and the parent's unticked in the grid: only that one is stored.
+        [Fact]
+        public void TheListsTickedInTheEditorAreTheListsStored()
+        {
+            string a = NewList("Ticks A"), c = NewList("Ticks C");
+            NewList("Ticks B");
+            Call(OpenAddress(a), "Insert");
+            var edit = Top<FormAddressEdit>();
+            ((TextBox)Member(edit, "textBoxEmail")).Text = "tick@jobs.example";
+            Tick(edit, c);
+            Tick(edit, a);
+            Get<Button>(edit, "buttonSave").Focus(); // a click on Save takes the focus from the grid first
+            Press(edit, "buttonSave");
+            Assert.Equal(1, Binds("tick@jobs.example"));
+            Assert.Equal(c, Scalar("SELECT SubsB_SubscriberList_GUID FROM Table_SubscriberBind, Table_Subscriber WHERE SubsB_Subscriber_GUID = Subs_GUID AND Subs_Email = 'tick@jobs.example'"));
+            I_FormUtils.CloseActualForm();
+        }
+
         [Fact]
         public void ClosingWithChangesAsksAndSaves()
         {

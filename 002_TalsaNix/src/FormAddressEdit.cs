@@ -237,8 +237,6 @@ namespace TalsaNix
 					IsInSubsList = Program.FormMain.DataModulSubscriber.FillSubscriberList(Program.FormMain.SelectedCampaignGroupId, _selectedSubscriberGuid, System.Guid.Empty, _dataSetSubscriberListSelect, out _tableSubscriberList);
 				}
 
-				_bindingSourceSubscriberList = new BindingSource(_tableSubscriberList, null);
-
 				if (ParentI_Form is FormAddress)
 				{
 					// A new subscriber opened from an address list is preselected on that list,
@@ -258,6 +256,10 @@ namespace TalsaNix
 						_tableSubscriberList.Rows[0]["SubsL_Select"] = true;
 					}
 				}
+				// Ticked lists first, in an order taken once: a view sorted on the tick moves the row
+				// being ticked, and Mono's grid then writes the tick into the row that took its place.
+				_tableSubscriberList = _tableSubscriberList.DefaultView.ToTable();
+				_bindingSourceSubscriberList = new BindingSource(_tableSubscriberList, null);
 				dataGridViewSubscriberList.DataSource = _bindingSourceSubscriberList;
 			}
 
