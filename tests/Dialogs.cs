@@ -12,13 +12,15 @@ namespace TalsaNix.Tests
         private readonly Timer timer = new Timer { Interval = 50 };
         public readonly List<string> Shown = new List<string>();
 
-        public Dialogs(DialogResult answer)
+        // fill (if given) does in each dialog what the user does before answering.
+        public Dialogs(DialogResult answer, Action<Form> fill = null)
         {
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                 {
                     Shown.Add(form.Text + ": " + string.Join(" ", Texts(form)));
+                    fill?.Invoke(form);
                     form.DialogResult = answer;
                 }
             };

@@ -117,6 +117,15 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
+        public void ASendAtMostTypedInTheStartDialogIsTheNumberSent()
+        {
+            Guid campaign = Campaign("result = \"\";");
+            using (new Dialogs(DialogResult.OK, form => { if (form is FormCampaignStart start) start.numericUpDownBlockSize.Controls.OfType<TextBox>().Single().Text = "1"; }))
+                Program.FormMain.RunCampaign(C_RunCampaign.RunCampaignModeEnum.Normal, campaign);
+            Assert.Equal(1, Sent(campaign, "F"));
+        }
+
+        [Fact]
         public void AScriptThatDoesNotCompileStopsTheSend()
         {
             Guid campaign = Campaign("result = ;");

@@ -21,9 +21,9 @@ namespace TalsaNix
                 C_DialogLayout.AddLabel(this, "Campaign: " + row["Camp_Name"], 12, 12);
             checkBoxCheckAddresses = C_DialogLayout.Add(this, new CheckBox { Text = "Read incoming e-mail before sending", Checked = true }, 12, 42, 436);
             C_DialogLayout.AddLabel(this, "Send at most (0 = all):", 12, 76);
-            numericUpDownBlockSize = C_DialogLayout.Add(this, new NumericUpDown { Maximum = int.MaxValue }, 250, 76, 100);
+            numericUpDownBlockSize = C_DialogLayout.Add(this, new C_NumericUpDown { Maximum = int.MaxValue }, 250, 76, 100);
             C_DialogLayout.AddLabel(this, "Test e-mails at most:", 12, 108);
-            numericUpDownTestMaximum = C_DialogLayout.Add(this, new NumericUpDown { Minimum = 1, Maximum = 1000 }, 250, 108, 100);
+            numericUpDownTestMaximum = C_DialogLayout.Add(this, new C_NumericUpDown { Minimum = 1, Maximum = 1000 }, 250, 108, 100);
             C_DialogLayout.AddButton(this, "Send", DialogResult.OK, 128, 150);
             C_DialogLayout.AddButton(this, "Send test", DialogResult.Yes, 238, 150);
             C_DialogLayout.AddButton(this, "Cancel", DialogResult.Cancel, 348, 150);
