@@ -341,12 +341,16 @@ namespace TalsaNix.Tests
         {
             string list = NewList("Returned");
             Import(list, "bounce@returned.example", "fine@returned.example", "again@returned.example");
-            C_DataModul.ExecuteNonQuery(Program.DataModul.DbConnection, "UPDATE Table_Subscriber SET Subs_ReturnCount = 3 WHERE Subs_Email IN ('bounce@returned.example', 'again@returned.example')");
+            C_DataModul.ExecuteNonQuery(Program.DataModul.DbConnection, "UPDATE Table_Subscriber SET Subs_ReturnCount = CASE WHEN Subs_Email = 'fine@returned.example' THEN 1 ELSE 3 END WHERE Subs_Email LIKE '%@returned.example'");
             var address = OpenAddress(list);
             Click(address, "returnedMessagesToolStripMenuItem_Click");
             var returned = Top<FormAddressReturned>();
-            ((NumericUpDown)Member(returned, "numericUpDownCount")).Value = 2;
-            Assert.Equal(2, ((DataTable)Member(returned, "tableReturned")).Rows.Count);
+            var count = (NumericUpDown)Member(returned, "numericUpDownCount");
+            count.Focus();
+            count.Controls.OfType<TextBox>().Single().Text = "2"; // typed, then left
+            returned.dataGridViewReturned.Focus();
+            Assert.Equal(new[] { "3 again@returned.example", "3 bounce@returned.example" },
+                returned.dataGridViewReturned.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Subs_ReturnCount"].Value + " " + r.Cells["Subs_Email"].Value));
             C_DataModul.ExecuteNonQuery(Program.DataModul.DbConnection, "UPDATE Table_Subscriber SET Subs_ReturnCount = 1 WHERE Subs_Email = 'again@returned.example'");
             using (new Dialogs(DialogResult.Yes))
                 Call(returned, "Change", true);

@@ -13,7 +13,7 @@ namespace TalsaNix
     public class FormAddressReturned : I_Form
     {
         private ComboBox comboBoxSubscriberList = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-        private NumericUpDown numericUpDownCount = new NumericUpDown { Maximum = 100000 };
+        private NumericUpDown numericUpDownCount = new C_NumericUpDown { Maximum = 100000 };
         public I_DataGridView dataGridViewReturned = new I_DataGridView();
         private Label labelCount = new Label { AutoSize = true };
         private DataTable tableReturned = new DataTable();
@@ -42,7 +42,6 @@ namespace TalsaNix
             dataGridViewReturned.AllowUserToDeleteRows = false;
             dataGridViewReturned.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dataGridViewReturned.BackgroundColor = Color.White;
-            dataGridViewReturned.DataSource = tableReturned;
             C_DialogLayout.Add(this, dataGridViewReturned, 10, 84, 880).Height = 406;
             dataGridViewReturned.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
@@ -84,6 +83,9 @@ namespace TalsaNix
                     "SELECT Subs_Email, Subs_FirstName, Subs_LastName, Subs_ReturnCount, Subs_ReturnBackDateReceived FROM Table_Subscriber, Table_SubscriberBind" +
                     " WHERE SubsB_Subscriber_GUID = Subs_GUID AND SubsB_SubscriberList_GUID = @List AND Subs_ReturnCount > @Count ORDER BY Subs_ReturnCount DESC, Subs_Email",
                     "@List", ListGuid.ToString("N"), "@Count", (int)numericUpDownCount.Value);
+                // Bound once the table has its columns: Mono's grid binds only the columns there when bound.
+                if (dataGridViewReturned.DataSource == null)
+                    dataGridViewReturned.DataSource = tableReturned;
                 labelCount.Text = tableReturned.Rows.Count.ToString();
             }
             catch (Exception ex)
