@@ -24,7 +24,7 @@ namespace TalsaNix
             C_DialogLayout.AddLabel(this, "Server:", 12, 12);
             textBoxServer = C_DialogLayout.Add(this, new TextBox { Text = "localhost" }, 120, 12, 200);
             C_DialogLayout.AddLabel(this, "Port:", 12, 42);
-            numericUpDownPort = C_DialogLayout.Add(this, new NumericUpDown { Maximum = 65535, Value = 3050 }, 120, 42, 80);
+            numericUpDownPort = C_DialogLayout.Add(this, new C_NumericUpDown { Maximum = 65535, Value = 3050 }, 120, 42, 80);
             C_DialogLayout.AddLabel(this, "Database:", 12, 72);
             textBoxDatabase = C_DialogLayout.Add(this, new TextBox(), 120, 72, 200);
             C_DialogLayout.AddButton(this, "Browse...", DialogResult.None, 328, 68).Click += delegate
