@@ -26,6 +26,23 @@ namespace TalsaNix.Tests
             }
         }
 
+        // Answers the first modal dialog that the job opens with the given steps, as a user would.
+        static void Answer(Action job, Action<Form> steps)
+        {
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                    if (dialog == null) return;
+                    timer.Stop();
+                    steps(dialog);
+                };
+                timer.Start();
+                job();
+            }
+        }
+
         static System.Collections.Generic.IEnumerable<Button> Buttons(Control c) => c.Controls.OfType<Button>().Concat(c.Controls.Cast<Control>().SelectMany(Buttons));
 
         static DataRowView Current => (DataRowView)Program.FormMain.bindingSourceCampaign.Current;
@@ -104,6 +121,30 @@ namespace TalsaNix.Tests
             I_FormUtils.CloseActualForm();
             dialogs.Dispose();
             Assert.Empty(dialogs.Shown);
+        }
+
+        [Fact]
+        public void InsertFieldPutsTheFieldAtTheCaretOfBothTextTabsAndListsTheScripts()
+        {
+            var edit = NewCampaign(OpenList(), "Field news", "field");
+            foreach (var text in new[] { Get<TextBox>(edit, "textBoxHtmlSource"), Get<TextBox>(edit, "textBoxPlainText") })
+            {
+                Get<TabControl>(edit, "tabControlContent").SelectedTab = (TabPage)text.Parent.Parent;
+                string before = text.Text;
+                text.Select(4, 0);
+                object[] scripts = null;
+                Answer(() => Click(edit, "buttonInsertField_Click"), dialog =>
+                {
+                    scripts = Get<ComboBox>(dialog, "comboBoxCSScriptName").Items.Cast<DataRowView>().Select(r => r["Set_Name"]).ToArray();
+                    var fields = ((FormCampaignInsertField)dialog).listBoxDataField;
+                    fields.SelectedIndex = fields.FindString("Address_FirstName ");
+                    Get<Button>(dialog, "buttonInsert").PerformClick();
+                });
+                Assert.Equal(before.Insert(4, "[[Address_FirstName]]"), text.Text);
+                Assert.Contains("cs:Example1", scripts);
+            }
+            Get<Button>(edit, "buttonCancel").PerformClick();
+            I_FormUtils.CloseActualForm();
         }
 
         static void SaveAndClose(FormCampaignEdit edit)

@@ -672,9 +672,6 @@ namespace TalsaNix
             this.tabPageFields.Controls.Add(this.textBoxScripText);
             this.tabPageFields.Controls.Add(this.label4);
             this.tabPageFields.Controls.Add(this.labelDataField);
-            this.errorProvider1.SetError(this.tabPageFields, resources.GetString("tabPageFields.Error"));
-            this.errorProvider1.SetIconAlignment(this.tabPageFields, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageFields.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabPageFields, ((int)(resources.GetObject("tabPageFields.IconPadding"))));
             this.tabPageFields.Name = "tabPageFields";
             this.toolTip1.SetToolTip(this.tabPageFields, resources.GetString("tabPageFields.ToolTip"));
             // 
@@ -800,9 +797,6 @@ namespace TalsaNix
             this.tabPageScripts.Controls.Add(this.groupBoxSourceCode);
             this.tabPageScripts.Controls.Add(this.labelChooseAScript);
             this.tabPageScripts.Controls.Add(this.comboBoxCSScriptName);
-            this.errorProvider1.SetError(this.tabPageScripts, resources.GetString("tabPageScripts.Error"));
-            this.errorProvider1.SetIconAlignment(this.tabPageScripts, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageScripts.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabPageScripts, ((int)(resources.GetObject("tabPageScripts.IconPadding"))));
             this.tabPageScripts.Name = "tabPageScripts";
             this.toolTip1.SetToolTip(this.tabPageScripts, resources.GetString("tabPageScripts.ToolTip"));
             // 
