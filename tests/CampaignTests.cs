@@ -165,6 +165,24 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
+        public void AScheduleSavedAndThenRemovedIsNullInTheDatabase()
+        {
+            var list = SavedCampaign("Scheduled news", "scheduled");
+            foreach (string choice in new[] { "OK", "No schedule" })
+            {
+                Program.FormMain.bindingSourceCampaignView.Position = Program.FormMain.bindingSourceCampaignView.Find("Camp_Name", "Scheduled news");
+                Click(list, "buttonEdit_Click");
+                var edit = Top<FormCampaignEdit>();
+                Get<TabControl>(edit, "tabControlCampaig").SelectedTab = Get<TabPage>(edit, "tabPageEmailSetting");
+                Answer(() => Click(edit, "buttonScheduler_Click"), dialog => Buttons(dialog).First(b => b.Text == choice).PerformClick());
+                using (new Dialogs(DialogResult.OK))
+                    SaveAndClose(edit);
+                Assert.Equal(choice == "OK", Scalar("SELECT Camp_DateSchedule FROM Table_Campaign WHERE Camp_Name = 'Scheduled news'") is DateTime);
+            }
+            I_FormUtils.CloseActualForm();
+        }
+
+        [Fact]
         public void CopiedCampaignKeepsItsListsAndADeletedOneIsGone()
         {
             var list = SavedCampaign("Summer news", "summer");

@@ -1894,8 +1894,9 @@ namespace TalsaNix
                 {
                     if (formScheduler.dateTimePickerDate.Value == formScheduler.dateTimePickerDate.MinDate && formScheduler.dateTimePickerTime.Value == formScheduler.dateTimePickerTime.MinDate)
                     {
-                        row["Camp_DateSchedule"] = DBNull.Value;
+                        // The label's binding takes its emptied text back into the row, so the row is cleared after it.
                         labelScheduledTime.Text = null;
+                        row["Camp_DateSchedule"] = DBNull.Value;
                         return;
                     }
                     row["Camp_DateSchedule"] = formScheduler.DateTime;
