@@ -225,6 +225,24 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
+        public void AnImportedPagesImageIsSavedAsAPartCarryingTheContentIdOfItsCid()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), html = Path.Combine(dir, "page.html");
+            Directory.CreateDirectory(dir);
+            using (var picture = new System.Drawing.Bitmap(4, 4))
+                picture.Save(Path.Combine(dir, "pic.png"), System.Drawing.Imaging.ImageFormat.Png);
+            File.WriteAllText(html, "<html><body><p>Picture</p><img src=\"pic.png\"></body></html>");
+            var edit = NewCampaign(OpenList(), "Picture news", "picture");
+            Get<OpenFileDialog>(edit, "openFileDialogHtml").FileName = html;
+            FileDialog(() => Click(edit, "toolStripMenuItemImportHtmlFile_Click"));
+            SaveAndClose(edit);
+            var mime = MimeKit.MimeMessage.Load(new MemoryStream((byte[])Scalar("SELECT Camp_Mime FROM Table_Campaign WHERE Camp_Name = 'Picture news'")));
+            string cid = System.Text.RegularExpressions.Regex.Match(mime.HtmlBody, "src=\"cid:([^\"]+)\"").Groups[1].Value;
+            Assert.Contains(mime.BodyParts, p => p.ContentType.MediaType == "image" && p.ContentId == cid);
+            I_FormUtils.CloseActualForm();
+        }
+
+        [Fact]
         public void PreviewFillsTheFieldAndTheFilterNarrowsTheRecipients()
         {
             Program.Options.TestEmailAddress = "tester@preview.example";

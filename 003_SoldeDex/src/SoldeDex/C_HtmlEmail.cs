@@ -382,6 +382,8 @@ namespace SoldeDex
                                     attachment.ContentStream.Dispose();
                                     attachment = null;
                                     attachment = attach;
+                                    // Mono leaves ContentId empty where .NET Framework makes one.
+                                    if (string.IsNullOrEmpty(attachment.ContentId)) attachment.ContentId = Guid.NewGuid().ToString();
                                     rebuiltUri = attachment.ContentId;
                                     try
                                     {
@@ -401,7 +403,7 @@ namespace SoldeDex
                                 linkedResource.ContentType.Parameters.Add("filename", Path.GetFileName(uri.LocalPath));
                                 linkedResource.ContentType.Parameters.Add("disposition-type", "inline");
 
-                                rebuiltUri = linkedResource.ContentId;
+                                rebuiltUri = linkedResource.ContentId = Guid.NewGuid().ToString();
                                 _textHtml.LinkedResources.Add(linkedResource);
 
                             }
