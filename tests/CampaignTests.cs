@@ -183,6 +183,28 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
+        public void TheSpamTestOfASavedCampaignShowsItsWholeVerdict()
+        {
+            var list = SavedCampaign("Spam news", "spam");
+            Click(list, "buttonEdit_Click");
+            var edit = Top<FormCampaignEdit>();
+            string verdict = null;
+            bool shown = false;
+            Answer(() => Click(edit, "buttonSpamControl_Click"), dialog =>
+            {
+                var label = Get<Label>(dialog, "labelMessage");
+                verdict = label.Text;
+                int height = TextRenderer.MeasureText(verdict, label.Font, new System.Drawing.Size(label.Width, 0), TextFormatFlags.WordBreak).Height;
+                shown = height <= label.Height && label.Parent.Height >= label.Bottom && label.Parent.Bottom <= Get<Panel>(dialog, "pnlShowMessage").Top;
+                dialog.DialogResult = DialogResult.OK;
+            });
+            Assert.Contains("Content analysis details", verdict);
+            Assert.True(shown);
+            Get<Button>(edit, "buttonCancel").PerformClick();
+            I_FormUtils.CloseActualForm();
+        }
+
+        [Fact]
         public void CopiedCampaignKeepsItsListsAndADeletedOneIsGone()
         {
             var list = SavedCampaign("Summer news", "summer");

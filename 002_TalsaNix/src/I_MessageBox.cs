@@ -53,6 +53,8 @@ namespace TalsaNix
     private void setMessage(string messageText)
     {
       this.labelMessage.Text = messageText;
+      // The label and its panel grow to the wrapped text, so a long message is shown whole.
+      this.panelMessage.Height = this.labelMessage.Height = Math.Max(this.labelMessage.Height, TextRenderer.MeasureText(messageText, this.labelMessage.Font, new Size(this.labelMessage.Width, 0), TextFormatFlags.WordBreak).Height);
       // The height is the bottom of the message panel plus the button strip plus 50 pixels. For
       // example, Y 12, height 60 and a strip of 40 give 162.
       this.Height = this.panelMessage.Location.Y + this.panelMessage.Height + this.pnlShowMessage.Height + 50;
