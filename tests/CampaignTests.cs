@@ -26,23 +26,6 @@ namespace TalsaNix.Tests
             }
         }
 
-        // Answers the first modal dialog that the job opens with the given steps, as a user would.
-        static void Answer(Action job, Action<Form> steps)
-        {
-            using (var timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-                    if (dialog == null) return;
-                    timer.Stop();
-                    steps(dialog);
-                };
-                timer.Start();
-                job();
-            }
-        }
-
         static System.Collections.Generic.IEnumerable<Button> Buttons(Control c) => c.Controls.OfType<Button>().Concat(c.Controls.Cast<Control>().SelectMany(Buttons));
 
         static DataRowView Current => (DataRowView)Program.FormMain.bindingSourceCampaign.Current;
@@ -133,13 +116,14 @@ namespace TalsaNix.Tests
                 string before = text.Text;
                 text.Select(4, 0);
                 object[] scripts = null;
-                Answer(() => Click(edit, "buttonInsertField_Click"), dialog =>
+                using (new Dialogs(DialogResult.OK, dialog =>
                 {
                     scripts = Get<ComboBox>(dialog, "comboBoxCSScriptName").Items.Cast<DataRowView>().Select(r => r["Set_Name"]).ToArray();
                     var fields = ((FormCampaignInsertField)dialog).listBoxDataField;
                     fields.SelectedIndex = fields.FindString("Address_FirstName ");
                     Get<Button>(dialog, "buttonInsert").PerformClick();
-                });
+                }))
+                    Click(edit, "buttonInsertField_Click");
                 Assert.Equal(before.Insert(4, "[[Address_FirstName]]"), text.Text);
                 Assert.Contains("cs:Example1", scripts);
             }
@@ -174,7 +158,8 @@ namespace TalsaNix.Tests
                 Click(list, "buttonEdit_Click");
                 var edit = Top<FormCampaignEdit>();
                 Get<TabControl>(edit, "tabControlCampaig").SelectedTab = Get<TabPage>(edit, "tabPageEmailSetting");
-                Answer(() => Click(edit, "buttonScheduler_Click"), dialog => Buttons(dialog).First(b => b.Text == choice).PerformClick());
+                using (new Dialogs(DialogResult.OK, dialog => Buttons(dialog).First(b => b.Text == choice).PerformClick()))
+                    Click(edit, "buttonScheduler_Click");
                 using (new Dialogs(DialogResult.OK))
                     SaveAndClose(edit);
                 Assert.Equal(choice == "OK", Scalar("SELECT Camp_DateSchedule FROM Table_Campaign WHERE Camp_Name = 'Scheduled news'") is DateTime);
@@ -190,14 +175,14 @@ namespace TalsaNix.Tests
             var edit = Top<FormCampaignEdit>();
             string verdict = null;
             bool shown = false;
-            Answer(() => Click(edit, "buttonSpamControl_Click"), dialog =>
+            using (new Dialogs(DialogResult.OK, dialog =>
             {
                 var label = Get<Label>(dialog, "labelMessage");
                 verdict = label.Text;
                 int height = TextRenderer.MeasureText(verdict, label.Font, new System.Drawing.Size(label.Width, 0), TextFormatFlags.WordBreak).Height;
                 shown = height <= label.Height && label.Parent.Height >= label.Bottom && label.Parent.Bottom <= Get<Panel>(dialog, "pnlShowMessage").Top;
-                dialog.DialogResult = DialogResult.OK;
-            });
+            }))
+                Click(edit, "buttonSpamControl_Click");
             Assert.Contains("Content analysis details", verdict);
             Assert.True(shown);
             Get<Button>(edit, "buttonCancel").PerformClick();
