@@ -158,6 +158,22 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
+        public void AccountsAreAddedOneAfterAnotherInOneSession()
+        {
+            C_DataModulSql.Execute(Program.DataModul.DbConnection, null, "Delete From Table_Pop");
+            var form = Open(settingGroup.PopImapSetting);
+            foreach (string login in new[] { "first", "second" })
+            {
+                Click(form, "buttonIncServerAdd_Click");
+                Set(Top<FormSettingPop3Imap>(), "textBoxLoginName", login);
+                Click(Top<FormSettingPop3Imap>(), "buttonSave_Click");
+            }
+            Click(form, "buttonSave_Click");
+            Assert.Equal(2, Convert.ToInt32(Scalar("Select Count(*) From Table_Pop")));
+            Assert.Equal(2, Convert.ToInt32(Scalar("Select Count(Distinct Pop_LoginName) From Table_Pop Where Pop_LoginName In ('first', 'second')")));
+        }
+
+        [Fact]
         public void AWrongAccountPasswordIsReported()
         {
             Assert.Contains("AuthFailed", AddAccountAndTest("wrong"));

@@ -423,6 +423,11 @@ namespace TalsaNix {
 				Program.FormMain.bindingSourceAccount.CancelEdit();
 			} catch { 
 			}
+			// Mono leaves a closed form's bindings on the main form's account source, where the
+			// next new row would be pushed into these controls (a DBNull into Checked throws).
+			foreach (Control control in panelIncoming.Controls)
+				foreach (Binding binding in control.DataBindings)
+					binding.ControlUpdateMode = ControlUpdateMode.Never;
 		}
 
         private void FormSettingPop3Imap_Load(object sender, EventArgs e) {
