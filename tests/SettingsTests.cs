@@ -350,6 +350,30 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
+        public void ScriptsAddedAndRenamedInTheGridKeepTheirNamesAndCode()
+        {
+            C_DataModulSql.Execute(Program.DataModul.DbConnection, null, "Delete From Table_Setting Where Set_GroupName = 'Script'");
+            Click(Open(settingGroup.Tools), "buttonAdvancedSettings_Click");
+            var scripts = Top<FormScriptSetting>();
+            var grid = scripts.Controls.OfType<DataGridView>().First();
+            var code = scripts.Controls.OfType<TextBox>().First();
+            Action<int> clickRow = row => Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, grid.GetCellDisplayRectangle(0, row, false).Y + 5, 0));
+            foreach (string name in new[] { "Gamma", "Beta", "Alpha" })
+            {
+                scripts.Controls.OfType<Button>().First(b => b.Text == "New").PerformClick();
+                clickRow(Program.FormMain.bindingSourceScript.Position);
+                Call(grid, "ProcessDataGridViewKey", new KeyEventArgs(Keys.F2));
+                grid.EditingControl.Text = name;
+                Call(grid, "ProcessDataGridViewKey", new KeyEventArgs(Keys.Enter));
+                code.Text = "code of " + name;
+            }
+            clickRow(0);
+            scripts.buttonSave.PerformClick();
+            foreach (string name in new[] { "Alpha", "Beta", "Gamma" })
+                Assert.Equal("code of " + name, Scalar("Select Set_Value From Table_Setting Where Set_GroupName = 'Script' And Set_Name = @N", "@N", name));
+        }
+
+        [Fact]
         public void TheLicencePageRefusesActivationAndFindsNoUpdate()
         {
             var form = Open(settingGroup.Licence);

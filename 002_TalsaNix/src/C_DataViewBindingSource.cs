@@ -23,5 +23,32 @@ namespace TalsaNix
             Position = List.IndexOf(row);
             return row;
         }
+
+        private int _count;
+
+        /// <summary>
+        /// For a sorted list whose rows are renamed in a grid (the scripts): Mono's DataView announces a
+        /// new row a second time when its edit ends, though the list did not grow, and a grid adds an
+        /// empty row for it; that second notice is passed on as a change. A current row that the sort
+        /// moves stays current, as on .NET Framework. Off for the others: a source chained to one of
+        /// them through a relation takes its rows anew on that second notice.
+        /// </summary>
+        public bool EditedInGrid;
+
+        protected override void OnListChanged(ListChangedEventArgs e)
+        {
+            if (!EditedInGrid)
+            {
+                base.OnListChanged(e);
+                return;
+            }
+            bool currentMoved = e.ListChangedType == ListChangedType.ItemMoved && e.OldIndex == Position;
+            if (e.ListChangedType == ListChangedType.ItemAdded && Count == _count)
+                e = new ListChangedEventArgs(ListChangedType.ItemChanged, e.NewIndex);
+            _count = Count;
+            base.OnListChanged(e);
+            if (currentMoved)
+                Position = e.NewIndex;
+        }
     }
 }
