@@ -168,6 +168,7 @@ namespace TalsaNix.Tests
                 Set(Top<FormSettingPop3Imap>(), "textBoxLoginName", login);
                 Click(Top<FormSettingPop3Imap>(), "buttonSave_Click");
             }
+            Assert.Equal(2, Get<DataGridView>(form, "dataGridViewAccount").RowCount);
             Click(form, "buttonSave_Click");
             Assert.Equal(2, Convert.ToInt32(Scalar("Select Count(*) From Table_Pop")));
             Assert.Equal(2, Convert.ToInt32(Scalar("Select Count(Distinct Pop_LoginName) From Table_Pop Where Pop_LoginName In ('first', 'second')")));

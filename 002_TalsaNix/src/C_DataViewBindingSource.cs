@@ -27,17 +27,17 @@ namespace TalsaNix
         private int _count;
 
         /// <summary>
-        /// For a sorted list whose rows are renamed in a grid (the scripts): Mono's DataView announces a
-        /// new row a second time when its edit ends, though the list did not grow, and a grid adds an
-        /// empty row for it; that second notice is passed on as a change. A current row that the sort
-        /// moves stays current, as on .NET Framework. Off for the others: a source chained to one of
-        /// them through a relation takes its rows anew on that second notice.
+        /// For a list shown in a grid that gets new rows (the settings' accounts, words, users and
+        /// scripts): Mono's DataView announces a new row a second time when its edit ends, though the
+        /// list did not grow, and a grid adds an empty row for it; that second notice is passed on as
+        /// a change. A current row that the sort moves stays current, as on .NET Framework. Off for the
+        /// others: a source chained to the campaigns through a relation takes its rows anew on it.
         /// </summary>
-        public bool EditedInGrid;
+        public bool ShownInGrid;
 
         protected override void OnListChanged(ListChangedEventArgs e)
         {
-            if (!EditedInGrid)
+            if (!ShownInGrid)
             {
                 base.OnListChanged(e);
                 return;

@@ -46,7 +46,7 @@ namespace TalsaNix
             // A renamed script is committed at once: on Mono a commit that the sort moves while the
             // grid changes its current row (Return, a click) leaves the grid on a removed row.
             grid.CellEndEdit += delegate { source.EndEdit(); };
-            ((C_DataViewBindingSource)source).EditedInGrid = true;
+            ((C_DataViewBindingSource)source).ShownInGrid = true;
             TextBox textBoxCode = C_DialogLayout.Add(this, new TextBox { Multiline = true, ScrollBars = ScrollBars.Both, AcceptsReturn = true, AcceptsTab = true, Font = new Font(FontFamily.GenericMonospace, 9) }, 395, top + 30, 495);
             textBoxCode.Height = 210;
             textBoxCode.DataBindings.Add("Text", source, "Set_Value", true, DataSourceUpdateMode.OnPropertyChanged, "");

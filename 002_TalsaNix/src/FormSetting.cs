@@ -322,6 +322,7 @@ namespace TalsaNix
 
                 dataGridViewAccount.AutoGenerateColumns = false;
                 dataGridViewAccount.DataSource = Program.FormMain.bindingSourceAccount;
+                ((C_DataViewBindingSource)Program.FormMain.bindingSourceAccount).ShownInGrid = true;
                 // The binding source belongs to the main form and outlives this dialog, so the
                 // handler is removed again when the dialog closes (FormSetting_FormClosing).
                 Program.FormMain.bindingSourceAccount.PositionChanged -= new EventHandler(bindingSourceAccount_PositionChanged);
@@ -357,7 +358,7 @@ namespace TalsaNix
                 ColumnSubscriberList.ValueMember = "SubsL_Guid";
 
                 _tabWord = new DataTable("Table_Word");
-                _bindingSourceWord = new C_DataViewBindingSource(components) { DataSource = _tabWord };
+                _bindingSourceWord = new C_DataViewBindingSource(components) { DataSource = _tabWord, ShownInGrid = true };
                 // Both handlers are attached before Fill, so loading the rows already raises
                 // PositionChanged and sets the lock buttons for the first row.
                 _bindingSourceWord.PositionChanged += new EventHandler(_bindingSourceWord_PositionChanged);

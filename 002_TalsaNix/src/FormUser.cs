@@ -33,6 +33,7 @@ namespace TalsaNix
             dataGridViewUser.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dataGridViewUser.BackgroundColor = Color.White;
             dataGridViewUser.DataSource = Program.FormMain.bindingSourceUser;
+            ((C_DataViewBindingSource)Program.FormMain.bindingSourceUser).ShownInGrid = true;
             C_DialogLayout.Add(this, dataGridViewUser, 10, 52, 740).Height = 398;
             dataGridViewUser.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             dataGridViewUser.OnInsert += delegate { UserEdit(formOpenState.Insert); };
