@@ -369,6 +369,7 @@ namespace TalsaNix.Tests
                 code.Text = "code of " + name;
             }
             clickRow(0);
+            Assert.Equal(3, grid.RowCount);
             scripts.buttonSave.PerformClick();
             foreach (string name in new[] { "Alpha", "Beta", "Gamma" })
                 Assert.Equal("code of " + name, Scalar("Select Set_Value From Table_Setting Where Set_GroupName = 'Script' And Set_Name = @N", "@N", name));

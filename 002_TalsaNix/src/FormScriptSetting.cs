@@ -43,9 +43,12 @@ namespace TalsaNix
             grid.Height = 210;
             grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Set_Name", HeaderText = "Name", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
             grid.DataSource = source;
-            // A renamed script is committed at once: on Mono a commit that the sort moves while the
-            // grid changes its current row (Return, a click) leaves the grid on a removed row.
-            grid.CellEndEdit += delegate { source.EndEdit(); };
+            // On Mono a grid loses its rows (an exception, or one name on every row) when the sort
+            // moves a renamed script while the grid changes its current row (Return, a click), so
+            // on this page the scripts stay in the order read; the sort is put back on closing.
+            string sort = source.Sort;
+            source.Sort = null;
+            FormClosed += delegate { source.Sort = sort; };
             ((C_DataViewBindingSource)source).ShownInGrid = true;
             TextBox textBoxCode = C_DialogLayout.Add(this, new TextBox { Multiline = true, ScrollBars = ScrollBars.Both, AcceptsReturn = true, AcceptsTab = true, Font = new Font(FontFamily.GenericMonospace, 9) }, 395, top + 30, 495);
             textBoxCode.Height = 210;
