@@ -415,6 +415,7 @@ namespace TalsaNix.Tests
         [Fact]
         public void ANewLanguageIsKeptAndAsksForARestart()
         {
+            C_Functions.SetUserValue("Language", "");   // from the user's own language; ProgramFixture puts it back
             var form = Open(settingGroup.BasicSetting);
             Get<ComboBox>(form, "comboBoxLanguage").SelectedValue = "sk-SK";
             using (var d = new Dialogs(DialogResult.Cancel))
