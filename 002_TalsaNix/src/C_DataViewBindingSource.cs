@@ -30,25 +30,17 @@ namespace TalsaNix
         /// For a list shown in a grid that gets new rows (the settings' accounts, words, users and
         /// scripts): Mono's DataView announces a new row a second time when its edit ends, though the
         /// list did not grow, and a grid adds an empty row for it; that second notice is passed on as
-        /// a change. A current row that the sort moves stays current, as on .NET Framework. Off for the
-        /// others: a source chained to the campaigns through a relation takes its rows anew on it.
+        /// a change. Off for the others: a source chained to the campaigns through a relation takes
+        /// its rows anew on it.
         /// </summary>
         public bool ShownInGrid;
 
         protected override void OnListChanged(ListChangedEventArgs e)
         {
-            if (!ShownInGrid)
-            {
-                base.OnListChanged(e);
-                return;
-            }
-            bool currentMoved = e.ListChangedType == ListChangedType.ItemMoved && e.OldIndex == Position;
-            if (e.ListChangedType == ListChangedType.ItemAdded && Count == _count)
+            if (ShownInGrid && e.ListChangedType == ListChangedType.ItemAdded && Count == _count)
                 e = new ListChangedEventArgs(ListChangedType.ItemChanged, e.NewIndex);
             _count = Count;
             base.OnListChanged(e);
-            if (currentMoved)
-                Position = e.NewIndex;
         }
     }
 }
