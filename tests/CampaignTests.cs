@@ -107,14 +107,17 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void InsertFieldPutsTheFieldAtTheCaretOfBothTextTabsAndListsTheScripts()
+        public void InsertFieldPutsTheFieldAtTheCaretOfBothTextTabsListsTheScriptsAndTheSavedEmailHoldsIt()
         {
             var edit = NewCampaign(OpenList(), "Field news", "field");
             foreach (var text in new[] { Get<TextBox>(edit, "textBoxHtmlSource"), Get<TextBox>(edit, "textBoxPlainText") })
             {
                 Get<TabControl>(edit, "tabControlContent").SelectedTab = (TabPage)text.Parent.Parent;
                 string before = text.Text;
-                text.Select(4, 0);
+                int at = text.Text.IndexOf("Dear") + 4;
+                text.Select(at, 0);
+                edit.ActiveControl = text;
+                edit.ActiveControl = Get<Button>(edit, "buttonInsertField"); // the toolbar button takes the focus
                 object[] scripts = null;
                 using (new Dialogs(DialogResult.OK, dialog =>
                 {
@@ -124,10 +127,13 @@ namespace TalsaNix.Tests
                     Get<Button>(dialog, "buttonInsert").PerformClick();
                 }))
                     Click(edit, "buttonInsertField_Click");
-                Assert.Equal(before.Insert(4, "[[Address_FirstName]]"), text.Text);
+                edit.ActiveControl = text; // the focus back in the text
+                Assert.Equal(before.Insert(at, "[[Address_FirstName]]"), text.Text);
                 Assert.Contains("cs:Example1", scripts);
             }
-            Get<Button>(edit, "buttonCancel").PerformClick();
+            SaveAndClose(edit); // the plain text tab selected
+            var mime = MimeKit.MimeMessage.Load(new MemoryStream((byte[])Scalar("SELECT Camp_Mime FROM Table_Campaign WHERE Camp_Name = 'Field news'")));
+            Assert.Contains("Dear[[Address_FirstName]]", mime.HtmlBody);
             I_FormUtils.CloseActualForm();
         }
 

@@ -1869,7 +1869,11 @@ namespace TalsaNix
             if (tabControlContent.SelectedTab == tabPagePlainText)
                 textBoxPlainText.SelectedText = insertText;
             if (tabControlContent.SelectedTab == tabPageHtmlSource)
+            {
                 textBoxHtmlSource.SelectedText = insertText;
+                // The page was left when the button took the focus and is entered again after it, so its Leave would miss this change.
+                tabPageHtmlSource_Leave(this, EventArgs.Empty);
+            }
             if (tabControlContent.SelectedTab == tabPageHtml)
                 c_EmailEditor.SelectedText = insertText;
         }
