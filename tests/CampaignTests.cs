@@ -362,6 +362,36 @@ namespace TalsaNix.Tests
             I_FormUtils.CloseActualForm();
         }
 
+        // "Created" contains this year gives the campaigns created in it; "equals" a value that isn't a date says so and leaves the list as it was.
+        [Fact]
+        public void ADateContainsTheYearAndAValueThatIsNotADateLeavesTheListAsItWas()
+        {
+            C_DataModulSql.Execute(Program.DataModul.DbConnection, null,
+                "INSERT INTO Table_Campaign (Camp_GUID, Camp_Name, Camp_DateCreated) VALUES (@N, 'Year news', @D), (@O, 'Old news', '2001-05-06')",
+                "@N", Guid.NewGuid().ToString("N"), "@O", Guid.NewGuid().ToString("N"), "@D", DateTime.Now);
+            var list = OpenList();
+            Get<ComboBox>(list, "comboBoxCampaignGroup").SelectedValue = "*";
+            Get<I_DBNavigator>(list, "i_DBNavigator1").RecordViewOnPage = 1000;
+            var panel = Get<UsFilterLib.C_FilterPanel>(list, "c_FilterPanelBlock");
+            Click(list, "buttonFilterSet_Click");
+            panel.XmlString = "<Filter><Condition Join='AND' Field='Camp_DateCreated' Operator='Contains' Value='" + DateTime.Now.Year + "'/></Filter>";
+            Click(list, "buttonFilterApply_Click");
+            string[] year = Names(list);
+            Assert.Contains("Year news", year);
+            Assert.DoesNotContain("Old news", year);
+            Assert.Equal(year.Length.ToString(), Get<Label>(list, "labelCount").Text);
+            var told = new System.Collections.Generic.List<object>();
+            using (new Dialogs(DialogResult.OK, f => told.Add(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f))))
+            {
+                panel.XmlString = "<Filter><Condition Join='AND' Field='Camp_DateCreated' Operator='=' Value='abc'/></Filter>";
+                Click(list, "buttonFilterApply_Click");
+            }
+            Assert.Single(told, t => ((string)t).Contains("\"abc\""));
+            Assert.Equal(year, Names(list));
+            Assert.Equal(year.Length.ToString(), Get<Label>(list, "labelCount").Text);
+            I_FormUtils.CloseActualForm();
+        }
+
         [Fact]
         public void GroupsAreEditedAndACampaignMovedOnlyInTheEnterpriseEdition()
         {

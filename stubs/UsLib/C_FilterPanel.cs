@@ -50,6 +50,8 @@ namespace UsFilterLib
         private string _emptyConditionName = "";
         private FlatStyle _flatStyle = FlatStyle.Standard;
         private Image _imageMinus;
+        private string _sql = "";
+        private bool _told;
 
         public C_FilterPanel()
         {
@@ -98,7 +100,7 @@ namespace UsFilterLib
         public Image ImagePlus
         {
             get { return _buttonPlus.Image; }
-            set { _buttonPlus.Image = value; _buttonPlus.Text = value == null ? "+" : ""; }
+            set { _buttonPlus.Image = value; }
         }
 
         public Image ImageMinus
@@ -141,9 +143,10 @@ namespace UsFilterLib
                         continue;
                     if (sql.Length > 0)
                         sql.Append(' ').Append(((Item)((ComboBox)row.Controls[0]).SelectedItem).Key).Append(' ');
-                    sql.Append(Condition(item.Key, item.Type ?? BoundType(item.Key), ((Item)((ComboBox)row.Controls[2]).SelectedItem).Key, row.Controls[3].Text));
+                    try { sql.Append(Condition(item.Key, item.Type ?? BoundType(item.Key), ((Item)((ComboBox)row.Controls[2]).SelectedItem).Key, row.Controls[3].Text)); }
+                    catch (FormatException e) { return Refuse(item.Label + ": " + e.Message); }
                 }
-                return sql.ToString();
+                return _sql = sql.ToString();
             }
         }
 
@@ -189,11 +192,12 @@ namespace UsFilterLib
         {
             bool text = type == null || type == typeof(string);
             string empty = text ? " OR " + field + " = N''" : "";
+            string like = (text ? field : "CAST(" + field + " AS nvarchar(max))") + " LIKE ";
             switch (op)
             {
-                case "Contains": return field + " LIKE " + Text("%" + value + "%");
-                case "StartsWith": return field + " LIKE " + Text(value + "%");
-                case "EndsWith": return field + " LIKE " + Text("%" + value);
+                case "Contains": return like + Text("%" + value + "%");
+                case "StartsWith": return like + Text(value + "%");
+                case "EndsWith": return like + Text("%" + value);
                 case "Empty": return "(" + field + " IS NULL" + empty + ")";
                 case "NotEmpty": return "NOT (" + field + " IS NULL" + empty + ")";
                 default: return field + " " + op + " " + Literal(type, value);
@@ -226,7 +230,21 @@ namespace UsFilterLib
             if (t.IsPrimitive || t == typeof(decimal))
                 if (decimal.TryParse(value, NumberStyles.Number, CultureInfo.CurrentCulture, out number) || decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out number))
                     return number.ToString(CultureInfo.InvariantCulture);
+            if (t == typeof(DateTime) || t.IsPrimitive || t == typeof(decimal))
+                throw new FormatException("\"" + value + "\" is not a " + (t == typeof(DateTime) ? "date" : "number") + ".");
             return Text(value);
+        }
+
+        // A value that can't be read is told once per action; the conditions last given stand, so the list stays as it was.
+        private string Refuse(string message)
+        {
+            if (!_told)
+            {
+                _told = true;
+                MessageBox.Show(message, "Filter", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                if (IsHandleCreated) BeginInvoke(new Action(() => _told = false)); else _told = false;
+            }
+            return _sql;
         }
 
         private IEnumerable<Control> Rows()
@@ -245,7 +263,7 @@ namespace UsFilterLib
             comboOperator.Items.AddRange(Operators);
             comboOperator.SelectedItem = Operators.FirstOrDefault(o => o.Key == op) ?? Operators[0];
             TextBox textValue = new TextBox { Width = 160, Text = value };
-            Button buttonMinus = new Button { Size = new Size(24, 24) };
+            Button buttonMinus = new Button { Size = new Size(24, 24), Text = "\u2212" };
             SetMinusImage(buttonMinus);
             buttonMinus.Click += (s, e) => { _panel.Controls.Remove(row); row.Dispose(); ShowJoins(); };
             comboOperator.SelectedIndexChanged += (s, e) => textValue.Enabled = !((Item)comboOperator.SelectedItem).Key.EndsWith("Empty");
@@ -303,7 +321,6 @@ namespace UsFilterLib
         private void SetMinusImage(Button button)
         {
             button.Image = _imageMinus;
-            button.Text = _imageMinus == null ? "-" : "";
         }
     }
 }
