@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 using static TalsaNix.Tests.Reflect;
@@ -103,6 +104,36 @@ namespace TalsaNix.Tests
             C_DataModulSql.Execute(Program.DataModul.DbConnection, null, "INSERT INTO Table_SentMessage (SentM_CampaignGUID, SentM_Email, SentM_SentType) VALUES (@C, 'c@stat.example', 'F')", "@C", campaign);
             Assert.Same(statistics, Open<FormStatistics>(formTypeIndex.Statistics));
             Assert.Equal(2, Stat(statistics, campaign, "Sent"));
+            I_FormUtils.CloseActualForm();
+        }
+
+        // X's own answer to which window is on top at a point of panelMain: the child of the given
+        // window there (a screen's outer window, then its client window, the control's Handle).
+        [DllImport("libX11")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")] static extern bool XTranslateCoordinates(IntPtr display, IntPtr from, IntPtr to, int x, int y, out int toX, out int toY, out IntPtr child);
+        static readonly IntPtr display = XOpenDisplay(IntPtr.Zero);
+        static IntPtr OnTop(IntPtr window, System.Drawing.Point p)
+        {
+            XTranslateCoordinates(display, Program.FormMain.panelMain.Handle, window, p.X, p.Y, out _, out _, out IntPtr child);
+            return child;
+        }
+
+        // Statistics, the campaign editor (New, Cancel), Statistics again: the kept Statistics screen
+        // lies over the main window's licence panel.
+        [Fact]
+        public void StatisticsShownAgainAfterTheCampaignEditorLiesOverTheLicencePanel()
+        {
+            if (!Program.FormMain.Visible) Program.FormMain.Show();
+            Open<FormStatistics>(formTypeIndex.Statistics);
+            I_FormUtils.CloseActualForm();
+            Click(Open<FormCampaign>(formTypeIndex.Campaign), "buttonNew_Click");
+            Get<Button>(Top<FormCampaignEdit>(), "buttonCancel").PerformClick();
+            I_FormUtils.CloseActualForm();
+            var statistics = Open<FormStatistics>(formTypeIndex.Statistics);
+            Application.DoEvents();
+            var licence = Get<Panel>(Program.FormMain, "panelLicense").Bounds;
+            var middle = new System.Drawing.Point(licence.Left + licence.Width / 2, licence.Top + licence.Height / 2);
+            Assert.Equal(statistics.Handle, OnTop(OnTop(Program.FormMain.panelMain.Handle, middle), middle));
             I_FormUtils.CloseActualForm();
         }
 

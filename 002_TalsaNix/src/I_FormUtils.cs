@@ -485,10 +485,13 @@ namespace TalsaNix
 
             // Statistics and browser screens are hidden rather than closed, so the one cached
             // instance of each can be shown again; every other screen is closed and later
-            // disposed.
+            // disposed. The hidden one goes to the back, so that BringToFront restacks it when shown
+            // again: on Mono a screen opened meanwhile restacks only the visible children of
+            // panelMain, which leaves the hidden one below the licence panel.
             if (formForClose is FormStatistics || formForClose is FormIEBrowser)
             {
                formForClose.Visible = false;
+               formForClose.SendToBack();
             }
             else
             {
