@@ -381,7 +381,7 @@ namespace TalsaNix.Tests
             Assert.DoesNotContain("Old news", year);
             Assert.Equal(year.Length.ToString(), Get<Label>(list, "labelCount").Text);
             var told = new System.Collections.Generic.List<object>();
-            using (new Dialogs(DialogResult.OK, f => told.Add(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f))))
+            using (new Dialogs(DialogResult.OK, f => told.Add(Member(f, "msgbox_text"))))
             {
                 panel.XmlString = "<Filter><Condition Join='AND' Field='Camp_DateCreated' Operator='=' Value='abc'/></Filter>";
                 Click(list, "buttonFilterApply_Click");

@@ -110,7 +110,7 @@ namespace UsFilterLib
             {
                 _imageMinus = value;
                 foreach (Control row in Rows())
-                    SetMinusImage((Button)row.Controls[4]);
+                    ((Button)row.Controls[4]).Image = value;
             }
         }
 
@@ -223,15 +223,16 @@ namespace UsFilterLib
             Type t = type == null ? typeof(string) : Nullable.GetUnderlyingType(type) ?? type;
             DateTime date;
             decimal number;
-            if (t == typeof(DateTime) && DateTime.TryParse(value, CultureInfo.CurrentCulture, DateTimeStyles.None, out date))
-                return "'" + date.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'";
+            if (t == typeof(DateTime))
+                return DateTime.TryParse(value, CultureInfo.CurrentCulture, DateTimeStyles.None, out date)
+                    ? "'" + date.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'"
+                    : throw new FormatException("\"" + value + "\" is not a date.");
             if (t == typeof(bool))
                 return value.Trim() == "1" || value.Trim().Equals(bool.TrueString, StringComparison.OrdinalIgnoreCase) ? "1" : "0";
             if (t.IsPrimitive || t == typeof(decimal))
-                if (decimal.TryParse(value, NumberStyles.Number, CultureInfo.CurrentCulture, out number) || decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out number))
-                    return number.ToString(CultureInfo.InvariantCulture);
-            if (t == typeof(DateTime) || t.IsPrimitive || t == typeof(decimal))
-                throw new FormatException("\"" + value + "\" is not a " + (t == typeof(DateTime) ? "date" : "number") + ".");
+                return decimal.TryParse(value, NumberStyles.Number, CultureInfo.CurrentCulture, out number) || decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out number)
+                    ? number.ToString(CultureInfo.InvariantCulture)
+                    : throw new FormatException("\"" + value + "\" is not a number.");
             return Text(value);
         }
 
@@ -263,8 +264,7 @@ namespace UsFilterLib
             comboOperator.Items.AddRange(Operators);
             comboOperator.SelectedItem = Operators.FirstOrDefault(o => o.Key == op) ?? Operators[0];
             TextBox textValue = new TextBox { Width = 160, Text = value };
-            Button buttonMinus = new Button { Size = new Size(24, 24), Text = "\u2212" };
-            SetMinusImage(buttonMinus);
+            Button buttonMinus = new Button { Size = new Size(24, 24), Text = "\u2212", Image = _imageMinus };
             buttonMinus.Click += (s, e) => { _panel.Controls.Remove(row); row.Dispose(); ShowJoins(); };
             comboOperator.SelectedIndexChanged += (s, e) => textValue.Enabled = !((Item)comboOperator.SelectedItem).Key.EndsWith("Empty");
             row.Controls.AddRange(new Control[] { comboJoin, comboField, comboOperator, textValue, buttonMinus });
@@ -316,11 +316,6 @@ namespace UsFilterLib
                 ((ButtonBase)control).FlatStyle = _flatStyle;
             else if (control is ComboBox)
                 ((ComboBox)control).FlatStyle = _flatStyle;
-        }
-
-        private void SetMinusImage(Button button)
-        {
-            button.Image = _imageMinus;
         }
     }
 }
