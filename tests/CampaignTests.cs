@@ -256,7 +256,7 @@ namespace TalsaNix.Tests
         }
 
         [Fact]
-        public void PreviewFillsTheFieldAndTheFilterNarrowsTheRecipients()
+        public void PreviewFillsTheFieldAndTheFilterNarrowsTheRecipientsByTextAndByDate()
         {
             Program.Options.TestEmailAddress = "tester@preview.example";
             var edit = NewCampaign(OpenList(), "Winter news", "winter");
@@ -277,6 +277,13 @@ namespace TalsaNix.Tests
             Assert.Equal("2", recipients());
             edit.c_FilterPanelEmail.XmlString = "<Filter><Condition Join='AND' Field='Subs_Email' Operator='StartsWith' Value='one@' /></Filter>";
             Assert.Equal("1", recipients());
+            // The recipient filter's fields come by name only: a date is compared as its text for "contains", and an empty one is NULL.
+            C_DataModulSql.Execute(Program.DataModul.DbConnection, null,
+                "UPDATE Table_Subscriber SET Subs_DateAdded = @D WHERE Subs_Email = 'two@winter.example'", "@D", DateTime.Now);
+            edit.c_FilterPanelEmail.XmlString = "<Filter><Condition Join='AND' Field='Subs_DateAdded' Operator='Contains' Value='" + DateTime.Now.Year +
+                "' /><Condition Join='AND' Field='Subs_DateOfBirth' Operator='Empty' Value='' /></Filter>";
+            using (new Dialogs(DialogResult.OK))
+                Assert.Equal("1", recipients());
             Get<Button>(edit, "buttonCancel").PerformClick();
             I_FormUtils.CloseActualForm();
         }

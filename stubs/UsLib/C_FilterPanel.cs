@@ -190,9 +190,10 @@ namespace UsFilterLib
 
         private static string Condition(string field, Type type, string op, string value)
         {
-            bool text = type == null || type == typeof(string);
-            string empty = text ? " OR " + field + " = N''" : "";
-            string like = (text ? field : "CAST(" + field + " AS nvarchar(max))") + " LIKE ";
+            // A field of unknown type (given by name only) may be a date: it is compared as its text, as SQL Server converts it for LIKE.
+            string asText = type == typeof(string) ? field : "CAST(" + field + " AS nvarchar(max))";
+            string empty = type == null || type == typeof(string) ? " OR " + asText + " = N''" : "";
+            string like = asText + " LIKE ";
             switch (op)
             {
                 case "Contains": return like + Text("%" + value + "%");
