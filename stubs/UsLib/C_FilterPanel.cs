@@ -190,9 +190,10 @@ namespace UsFilterLib
 
         private static string Condition(string field, Type type, string op, string value)
         {
-            // A field of unknown type (given by name only) may be a date: it is compared as its text, as SQL Server converts it for LIKE.
-            string asText = type == typeof(string) ? field : "CAST(" + field + " AS nvarchar(max))";
-            string empty = type == null || type == typeof(string) ? " OR " + asText + " = N''" : "";
+            // A field not known to be text (a date, a number, or one given by name only) is compared as its text, as SQL Server converts it for LIKE.
+            bool text = type == typeof(string);
+            string asText = text ? field : "CAST(" + field + " AS nvarchar(max))";
+            string empty = text || type == null ? " OR " + asText + " = N''" : "";
             string like = asText + " LIKE ";
             switch (op)
             {
