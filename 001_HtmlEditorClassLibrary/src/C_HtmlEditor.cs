@@ -334,7 +334,10 @@ namespace HtmlEditorClassLibrary
                         {
                             // An empty link inserts nothing. After the command, alt and align are
                             // set only if the control selection is an IMG.
-                            ExecuteCommandRange(HTML_COMMAND_INSERT_IMAGE, imageLink);
+                            if (imageElement != null)
+                                ExecCommand(HTML_COMMAND_INSERT_IMAGE, false, imageLink);
+                            else
+                                ExecuteCommandRange(HTML_COMMAND_INSERT_IMAGE, imageLink);
                             imageElement = GetFirstControl();
                             if (imageElement != null)
                             {
@@ -892,7 +895,7 @@ namespace HtmlEditorClassLibrary
 
         private void toolStripButton14_Click(object sender, EventArgs e)
         {
-            CreateLink(false, null);
+            CreateLink(true, null);
         }
 
         private void toolStripButton15_Click(object sender, EventArgs e)
