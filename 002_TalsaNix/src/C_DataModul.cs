@@ -338,7 +338,7 @@ namespace TalsaNix
                                 //row_Number je v SELECTU
                                 if (lastOrderIndex < 0)
                                 {
-                                    paramPart = " 0 ";
+                                    paramPart = " (SELECT 0) ";
                                     lastOrderIndex = selectOrProjecionPart.LastIndexOf(orderByToken, StringComparison.CurrentCultureIgnoreCase);
                                 }
                                 else
@@ -507,7 +507,9 @@ namespace TalsaNix
                 dbDataAdapter.Fill(dsResult);
             }
             catch
-            { }
+            {
+                throw;
+            }
             finally
             {
                 try
@@ -672,6 +674,7 @@ namespace TalsaNix
         public int Update(DataSet dsUpdate, DbTransaction dbTransaction)
         {
             int result = 0;
+            bool ownTransaction = false;
             try
             {
                 if (_dbConnection.State == ConnectionState.Closed)
@@ -681,16 +684,20 @@ namespace TalsaNix
                 if (dbTransaction == null || dbTransaction.Connection == null)
                 {
                     dbTransaction = _dbConnection.BeginTransaction();
+                    ownTransaction = true;
                 }
                 foreach (DataTable table in dsUpdate.Tables)
                 {
                     result += Update(table, dbTransaction);
                 }
-                dbTransaction.Commit();
+                if (ownTransaction)
+                {
+                    dbTransaction.Commit();
+                }
             }
             catch 
             {
-                if (dbTransaction != null && dbTransaction.Connection != null)
+                if (ownTransaction && dbTransaction.Connection != null)
                 {
                     dbTransaction.Rollback();
                 }
@@ -725,9 +732,14 @@ namespace TalsaNix
                 dbConNew.Open();
             }
 
-            DbCommand sqlCommand = CreateDbCommand(sqlScript.Replace("\r\nGO", "\r\n"), dbConNew);
+            string[] sqlBatches = sqlScript.Split(new string[] { "\r\nGO" }, StringSplitOptions.RemoveEmptyEntries);
+            DbCommand sqlCommand = CreateDbCommand("", dbConNew);
             sqlCommand.CommandTimeout = 640;
-            result = sqlCommand.ExecuteNonQuery();
+            foreach (string sqlBatch in sqlBatches)
+            {
+                sqlCommand.CommandText = sqlBatch;
+                result = sqlCommand.ExecuteNonQuery();
+            }
 
             dbConNew.Close();
 
@@ -929,7 +941,7 @@ namespace TalsaNix
             int begin = FindUpdateParameter(sqlUpdate, paramName, out hodnota, out paramEnd);
             if (begin >= 0 && paramEnd >= 0)
             {
-                sqlUpdate = sqlUpdate.Substring(0, begin) + sqlUpdate.Substring(paramEnd + 1);
+                sqlUpdate = sqlUpdate.Substring(0, begin) + sqlUpdate.Substring(Math.Min(paramEnd + 1, sqlUpdate.Length));
             }
             return sqlUpdate;
         }
