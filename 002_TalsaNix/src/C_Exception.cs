@@ -127,18 +127,19 @@ public class C_Exception : TalsaNix.I_Form
     private void SetFormSize()
     {
         panelDetails.Visible = checkBoxShowDetails.Checked;
+        int frameHeight = this.Height - this.ClientSize.Height;
         if (checkBoxShowDetails.Checked)
         {
             // Expanded, the form can grow up to 800 by 600 but never shrinks below the base panel
             // plus the details pane.
-            this.MinimumSize = new Size(this.MinimumSize.Width, panelBase.Height + _detailsHeight);
+            this.MinimumSize = new Size(this.MinimumSize.Width, panelBase.Height + _detailsHeight + frameHeight);
             this.MaximumSize = new Size(800, 600);
-            this.Height = panelBase.Height + _detailsHeight;
+            this.Height = panelBase.Height + _detailsHeight + frameHeight;
         }
         else
         {
-            this.MinimumSize = new Size(this.MinimumSize.Width, panelBase.Height);
-            this.Height = panelBase.Height;
+            this.MinimumSize = new Size(this.MinimumSize.Width, panelBase.Height + frameHeight);
+            this.Height = panelBase.Height + frameHeight;
             // Collapsed, the maximum equals the minimum, which pins the form to the base panel's
             // height.
             this.MaximumSize = new Size(this.MinimumSize.Width, this.Height);
@@ -199,7 +200,7 @@ public class C_Exception : TalsaNix.I_Form
         {
             // The clipboard needs a single-threaded apartment, so the copy runs on a new STA
             // thread and Join blocks until it finishes.
-            Thread newThrd = new Thread(new ThreadStart(() => Clipboard.SetText(text)));
+            Thread newThrd = new Thread(new ThreadStart(() => { try { Clipboard.SetText(text); } catch { } }));
             newThrd.SetApartmentState(ApartmentState.STA);
             newThrd.Start();
             newThrd.Join();
