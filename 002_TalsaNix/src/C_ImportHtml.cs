@@ -34,6 +34,9 @@ namespace TalsaNix
                 WebBrowser wbr = new WebBrowser();
                 Uri uri = new Uri(fileName);
                 wbr.Navigate(uri);
+                // A browser with no engine (Mono) never leaves Uninitialized, so the wait ends there.
+                while (wbr.ReadyState != WebBrowserReadyState.Complete && wbr.ReadyState != WebBrowserReadyState.Uninitialized)
+                    Application.DoEvents();
                 _importHtmlEncoding = Encoding.GetEncoding(wbr.Document.Encoding);
             }
             catch
