@@ -20,6 +20,10 @@ namespace TalsaNix
         /// back to null.
         /// </summary>
         DbConnection _dbConnection;
+        /// <summary>
+        /// Caller's transaction passed on from SetValue(DataRow) to the value overload.
+        /// </summary>
+        private DbTransaction _outerTransaction;
 
         /// <summary>
         /// Constructor
@@ -236,12 +240,20 @@ namespace TalsaNix
 
                     // Set_UserGuid and Set_CampaignGuid must both parse as GUIDs here; empty text
                     // throws FormatException.
-                    return SetValue(new System.Guid(Global_FunLib.GetFieldValueString(row, "Set_UserGuid")),
-                                    new System.Guid(Global_FunLib.GetFieldValueString(row, "Set_CampaignGuid")),
-                                    Global_FunLib.GetFieldValueString(row, "Set_GroupName"),
-                                    Global_FunLib.GetFieldValueString(row, "Set_Name"),
-                                    row["Set_Value"],
-                                    orderIndex);
+                    _outerTransaction = dbTransaction;
+                    try
+                    {
+                        return SetValue(new System.Guid(Global_FunLib.GetFieldValueString(row, "Set_UserGuid")),
+                                        new System.Guid(Global_FunLib.GetFieldValueString(row, "Set_CampaignGuid")),
+                                        Global_FunLib.GetFieldValueString(row, "Set_GroupName"),
+                                        Global_FunLib.GetFieldValueString(row, "Set_Name"),
+                                        row["Set_Value"],
+                                        orderIndex);
+                    }
+                    finally
+                    {
+                        _outerTransaction = null;
+                    }
                 }
                 else
                 {
@@ -343,8 +355,9 @@ namespace TalsaNix
 
                 string sql = "Select Count(Set_Name) From Table_Setting Where " + BuildWhere(userGuid, campaignGuid, groupName, name) ;
                 Open();
-                // The transaction starts before the count, so the check and the write share it.
-                dbTransaction = _dbConnection.BeginTransaction();
+                // The caller's transaction, or a new one started before the count, is shared by the
+                // check and the write.
+                dbTransaction = _outerTransaction ?? _dbConnection.BeginTransaction();
                 DbCommand dbCommand = C_DataModul.CreateDbCommand(sql, _dbConnection, dbTransaction);
                 object obj = dbCommand.ExecuteScalar();
                 int exeRes = 0;
@@ -404,13 +417,14 @@ namespace TalsaNix
 
                 dbCommand = C_DataModul.CreateDbCommand(sqlNonquery, _dbConnection, dbTransaction);
                 result = dbCommand.ExecuteNonQuery();
-                dbTransaction.Commit();
+                if (dbTransaction != _outerTransaction)
+                    dbTransaction.Commit();
             }
             catch
             {
                 // After Commit the transaction's Connection is null, so a failure past that point
                 // is rethrown without calling Rollback.
-                if (dbTransaction != null && dbTransaction.Connection != null)
+                if (dbTransaction != null && dbTransaction != _outerTransaction && dbTransaction.Connection != null)
                 {
                     dbTransaction.Rollback();
                 }
