@@ -237,10 +237,10 @@ namespace EasyEmailClient
         public void ShowTabPage(TabPage tabPage)
         {
             // Only pages that were added before can be shown again. The page is inserted at the
-            // position recorded when it was first added.
+            // position recorded when it was first added, or at the end if fewer pages remain.
             if (_pageControls.Contains(tabPage))
             {
-                this.TabPages.Insert(((C_TabPage)_pageControls[tabPage]).OrderIndex, tabPage);
+                this.TabPages.Insert(System.Math.Min(((C_TabPage)_pageControls[tabPage]).OrderIndex, this.TabCount), tabPage);
             }
         }
 
