@@ -427,6 +427,11 @@ namespace TalsaNix
 								return;
 							case DialogResult.No:
 								Cancel();
+								DataRowView drvCurrent = Program.FormMain.bindingSourceSubscriber.Current as DataRowView;
+								if (drvCurrent != null)
+								{
+									drvCurrent.Row.RejectChanges();
+								}
 								return;
 							case DialogResult.Yes:
 								break;
