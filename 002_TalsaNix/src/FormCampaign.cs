@@ -54,8 +54,8 @@ namespace TalsaNix
 			I_FormUtils.SetColorLineOnControl(this, null);
             I_FormUtils.SetColorLineOnControl(this, panelFilter);
 			BindCampaignGroup();
-            BindData();
             dataGridViewCampaign.AutoGenerateColumns = false;
+            BindData();
         }
         #endregion
         #region BindCampaignGroup - Bind list of campaign group in combobox
@@ -71,14 +71,14 @@ namespace TalsaNix
                 String oldSelectValue = _selectedCampaignGroupId;
                 Program.FormMain.DataModulCampaign.FillCampaignGroup(Program.DataModul.DbConnection, Program.FormMain.c_DataSetCampaignGroup);
 
-                Dictionary<String, String> comboDataSource = new Dictionary<string, string>();
+                List<KeyValuePair<String, String>> comboDataSource = new List<KeyValuePair<String, String>>();
 
                 // Items are adding for combobox
-                comboDataSource.Add(Properties.Resources.AllCampaigns, "*");
-                comboDataSource.Add(Properties.Resources.AllUnassignedCampaigns, "");
+                comboDataSource.Add(new KeyValuePair<String, String>(Properties.Resources.AllCampaigns, "*"));
+                comboDataSource.Add(new KeyValuePair<String, String>(Properties.Resources.AllUnassignedCampaigns, ""));
                 foreach (DataRowView row in Program.FormMain.bindingSourceCampaignGroup)
                 {
-                    comboDataSource.Add(C_Functions.GetFieldValueString(row, "CampG_Name"), C_Functions.GetFieldValueString(row, "CampG_ID"));
+                    comboDataSource.Add(new KeyValuePair<String, String>(C_Functions.GetFieldValueString(row, "CampG_Name"), C_Functions.GetFieldValueString(row, "CampG_ID")));
                 }
                 BindingSource bindingSource =  new BindingSource(comboDataSource, null);
                 // The handler is detached while the data source is replaced, because assigning
