@@ -363,7 +363,7 @@ namespace TalsaNix
             this.dataGridViewEmailPreview.EnableHeadersVisualStyles = false;
             this.dataGridViewEmailPreview.I_AutoGenerateColumns = true;
             this.dataGridViewEmailPreview.I_ColumnHeadersHeightMinimal = 30;
-            this.dataGridViewEmailPreview.I_SortColumnAndOrder = TalsaNix.Properties.Resources.GenderUndefined;
+            this.dataGridViewEmailPreview.I_SortColumnAndOrder = "";
             this.dataGridViewEmailPreview.Name = "dataGridViewEmailPreview";
             this.dataGridViewEmailPreview.ReadOnly = true;
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
