@@ -204,6 +204,9 @@ namespace TalsaNix
         /// </summary>
         private void comboBoxWordCommand_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (comboBoxWordCommand.SelectedItem == null)
+                return;
+
             KeyValuePair<string, string> item = (KeyValuePair<string, string>)comboBoxWordCommand.SelectedItem;
 
             BindSubscriberList(item.Value);
