@@ -130,6 +130,10 @@ namespace TalsaNix
                 if (this.dataGridViewLog.I_SortColumnAndOrder == "") sqlOrderBy = "Log_Date";
                 else sqlOrderBy = this.dataGridViewLog.I_SortColumnAndOrder;
 
+                // The count uses the same WHERE as the page, so the navigator total matches the
+                // filtered rows before the page range is read.
+                this.CountInfo();
+
                 // Pages on the server. ROW_NUMBER numbers the filtered rows in the chosen order,
                 // and the outer WHERE keeps the inclusive range, e.g. start 41 and max 60 gives 20
                 // rows. The outer ORDER BY is repeated because the derived table keeps no order of
@@ -141,9 +145,6 @@ namespace TalsaNix
                       " ORDER BY " + sqlOrderBy;
 
                 Program.DataModul.Fill(tableLog, sql);
-                // The count uses the same WHERE as the page, so the navigator total matches the
-                // filtered rows.
-                this.CountInfo();
 
                 // The binding is added only on the first load, because adding a second binding on
                 // Text of the same control throws.
@@ -200,8 +201,8 @@ namespace TalsaNix
                 }
                 catch (System.Exception e)
                 {
-                    // When the delete fails, a rollback is sent before the error is shown.
-                    C_DataModul.ExecuteNonQuery(Program.DataModul.DbConnection, "ROLLBACK TRANSACTION");
+                    // When the delete fails, an open transaction is rolled back before the error is shown.
+                    C_DataModul.ExecuteNonQuery(Program.DataModul.DbConnection, "IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION");
                     C_Exception.ShowException(e);
                 }
 
