@@ -1710,7 +1710,15 @@ namespace TalsaNix
                             dvAccount.Table.RejectChanges();
                             break;
                         case DialogResult.Yes:
-                            SavePop3Settings();
+                            try
+                            {
+                                SavePop3Settings();
+                            }
+                            catch (Exception ex)
+                            {
+                                e.Cancel = true;
+                                C_Exception.ShowException(ex);
+                            }
                             break;
                     }
                 }
