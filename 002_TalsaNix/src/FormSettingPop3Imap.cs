@@ -91,10 +91,9 @@ namespace TalsaNix {
 				// binding; SaveData encrypts it again.
 				textBoxPassword.Text = C_AesEncryption.Decrypt(Global_FunLib.GetFieldValueString(_rowAccount, "Pop_Password"));
 
-				// Selects index 0 and hides the IMAP folder controls; this runs after the
-				// bindings, so the combo box starts on the first entry even when the row holds
-				// another type.
-				IsIMAP = false; // Default is POP3
+				// Selects the entry for the stored type and shows the IMAP folder controls only
+				// for IMAP; this runs after the bindings, so it must follow the row's type.
+				IsIMAP = string.Equals(Global_FunLib.GetFieldValueString(_rowAccount, "Pop_ServerType"), "IMAP", StringComparison.OrdinalIgnoreCase); // Default is POP3
 
 			}
 			catch (Exception ex) {
