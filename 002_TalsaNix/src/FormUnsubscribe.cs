@@ -174,14 +174,17 @@ namespace TalsaNix
 
         /// <summary>
         /// Runs before the dialog closes with OK, because DialogResult is set on the button. Values
-        /// are persisted so the constructor can restore them next time. The URL saved here may be
-        /// the fixed e-mail URL when e-mail mode is selected.
+        /// are persisted so the constructor can restore them next time. The URL is saved only in
+        /// link mode, so the fixed e-mail URL never replaces the user's own page address.
         /// </summary>
         private void buttonInsert_Click(object sender, EventArgs e)
         {
             C_Functions.SetUserValue("UnsubscribeEmailTo", textBoxEmailSendTo.Text);
             C_Functions.SetUserValue("UnsubscribeText", textBoxUnsubscribeText.Text);
-            C_Functions.SetUserValue("UnsubscribeUrl", textBoxUnsubscribeUrl.Text);
+            if (comboBoxUnsubscribeWay.SelectedIndex == kLink)
+            {
+                C_Functions.SetUserValue("UnsubscribeUrl", textBoxUnsubscribeUrl.Text);
+            }
             C_Functions.SetUserValue("UnsubscribeWord", textBoxUnsubscribeWord.Text);
             C_Functions.SetUserValue("UnsubscribeType", comboBoxUnsubscribeWay.SelectedIndex);
             C_Functions.SetUserValue("UnsubscribeFrom", comboBoxUnsubscribeMode.SelectedIndex);
