@@ -337,6 +337,11 @@ namespace TalsaNix
     {
       // Surrounding spaces are trimmed before the value is written between the quotes.
       value = value.Trim();
+      value = value.Replace("\"", "\\\"");
+      if (this.PageExtType == FileExtType.php)
+      {
+        value = value.Replace("$", "\\$");
+      }
 
       int zach = 0;
       int kom = 0;
