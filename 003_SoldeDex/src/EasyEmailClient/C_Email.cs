@@ -774,13 +774,14 @@ namespace EasyEmailClient
                 exc = e;
                 try
                 {
-                    // After a failed Connect the client is disposed, but the same instance is
-                    // still used below for the port retries and for the IsConnected checks.
+                    // After a failed Connect the client is disposed, and a fresh instance is
+                    // used below for the port retries and for the IsConnected checks.
                     imapClient.Dispose();
                 }
                 catch
                 {
                 }
+                imapClient = new IMAP_Client();
             }
 
             // brute connection selection
@@ -790,9 +791,8 @@ namespace EasyEmailClient
                 {
                     foreach (int port in secondaryPorts)
                     {
-                        // Only the first secondary port that differs from the configured one is
-                        // tried, with SSL as configured and then with SSL forced on; the break
-                        // that follows means no further ports are tried.
+                        // Each secondary port that differs from the configured one is tried, with
+                        // SSL as configured and then with SSL forced on, until one connects.
                         if (port != account.PortIncoming)
                         {
                             try
@@ -820,9 +820,12 @@ namespace EasyEmailClient
                                     if (exc == null) exc = e;
                                 }
                             }
-                            // Set whether or not either connect succeeded.
-                            account.PortIncomingAuto = port;
-                            break;
+                            // Set only when the connect succeeded.
+                            if (imapClient.IsConnected)
+                            {
+                                account.PortIncomingAuto = port;
+                                break;
+                            }
                         }
                     }
                 }
@@ -1380,7 +1383,10 @@ namespace EasyEmailClient
                 try
                 {
                     if (OnHeaderData != null)
-                        OnHeaderData(headerArgs);                                        
+                    {
+                        if (headerArgs != null) headerArgs.MessageUid = CreateUid(currentUID);
+                        OnHeaderData(headerArgs);
+                    }
                 }
                 catch
                 {
@@ -1403,8 +1409,8 @@ namespace EasyEmailClient
             
             if (OnHeaderData != null)
             {
-                // Uses currentUID from the UID callback; if UID arrives after the header, this
-                // holds the previous message's UID.
+                // Uses currentUID from the UID callback; the UID is set again once all items of
+                // this message have arrived.
                 headerArgs = new EmailMessageEventArgs(AccountType.IMAP, DataType.Header, CreateUid(currentUID), fetchHnadler.CurrentSeqNo, e.Value);
                 if (_flagsIncoming != null) headerArgs.Flags = _flagsIncoming.ToArray();
             }
@@ -1438,7 +1444,8 @@ namespace EasyEmailClient
                 }
 
                 // Replace overwrites every flag on the listed UIDs, and flags that are not given
-                // are cleared. No folder is selected first.
+                // are cleared. The folder is selected first.
+                imapClient.SelectFolder(folder.FullPath);
                 imapClient.StoreMessageFlags(true, messages, IMAP_Flags_SetType.Replace, flags);
 
                 imapClient.Disconnect();
