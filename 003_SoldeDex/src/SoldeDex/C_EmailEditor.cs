@@ -246,6 +246,7 @@ namespace SoldeDex
             {
                 string bodyHtml = this.InnerHtml;
                 _embededImagesUrl = new System.Collections.Generic.List<string>();
+                _attachmentsNoEmbeded = new System.Collections.Generic.List<System.Net.Mail.Attachment>();
                 foreach (System.Net.Mail.Attachment att in this._embededAttachments)
                 {
                     try
@@ -253,7 +254,7 @@ namespace SoldeDex
                         // The default name comes from the attachment Name with angle brackets
                         // stripped; GetAttachmentFileName keeps only the last path segment, so a
                         // name such as "a\b.png" cannot leave the temp folder.
-                        string path = _tempPath + "\\" + GetAttachmentFileName(att.Name.Trim('<', '>'));
+                        string path = _tempPath + "\\" + GetAttachmentFileName((att.Name ?? string.Empty).Trim('<', '>'));
                         try
                         {
                             // A Content-Disposition file name takes priority when present; any
