@@ -41,6 +41,7 @@ namespace SoldeDex
             List<Attachment> _attachments = new List<Attachment>();
             MessageModeEnum _messageMode;
             List<string> _embededImagesUrl = new List<string>();
+            Dictionary<string, string> _embededImagesCid = new Dictionary<string, string>();
             Encoding _encoding = System.Text.Encoding.UTF8;
             AlternateView _textPlain;
             AlternateView _textHtml;
@@ -63,10 +64,10 @@ namespace SoldeDex
                 // Each instance gets its own GUID-based Message-ID in place of the one the library
                 // would generate.
                 _emailMessage.Headers["Message-ID"] = "<" + Guid.NewGuid().ToString() + "@undefined.undefined>";
-                // Both views are built from the constructor arguments. The BodyText and BodyHtml
-                // setters only update the fields and the mode, not these views.
-                _textPlain = AlternateView.CreateAlternateViewFromString(_bodyText, _encoding, "text/plain");
-                _textHtml = AlternateView.CreateAlternateViewFromString(_bodyHtml, _encoding, "text/html");
+                // Both views are built from the constructor arguments. The BodyText setter rebuilds
+                // the plain-text view; the BodyHtml setter only updates the field and the mode.
+                _textPlain = AlternateView.CreateAlternateViewFromString(_bodyText ?? string.Empty, _encoding, "text/plain");
+                _textHtml = AlternateView.CreateAlternateViewFromString(_bodyHtml ?? string.Empty, _encoding, "text/html");
                 DetectMessageMode();
             }
 
@@ -129,6 +130,7 @@ namespace SoldeDex
                 set
                 {
                     _bodyText = value;
+                    _textPlain = AlternateView.CreateAlternateViewFromString(_bodyText ?? string.Empty, _encoding, "text/plain");
                     DetectMessageMode();
                 }
             }
@@ -411,6 +413,11 @@ namespace SoldeDex
                             // Setting AttrValue marks the event as changed, so ParseHtml splices
                             // this cid reference into the HTML.
                             e.AttrValue = "cid:" + rebuiltUri;
+                            _embededImagesCid[url] = rebuiltUri;
+                        }
+                        else if (_embededImagesCid.ContainsKey(url))
+                        {
+                            e.AttrValue = "cid:" + _embededImagesCid[url];
                         }
                     }
                 }
