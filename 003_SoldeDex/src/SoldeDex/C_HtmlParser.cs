@@ -115,7 +115,7 @@ namespace SoldeDex
                     // Only an exact "src=" with no space before the "=" is matched.
                     int positionEqualAssignment = htmlSource.IndexOf(attrAssignemt, positionTagStart + openTag.Length, StringComparison.CurrentCultureIgnoreCase);
 
-                    if (positionEqualAssignment >= positionTagStart)
+                    if (positionEqualAssignment >= positionTagStart && positionEqualAssignment < htmlSource.IndexOf(closeTag, positionTagStart + openTag.Length, StringComparison.CurrentCultureIgnoreCase))
                     {
                         // The first ">" after the "=" ends the search span, so a ">" inside the
                         // value cuts it short.
@@ -136,7 +136,7 @@ namespace SoldeDex
 
                             // An unquoted value with no space before ">" gives -1 and raises no
                             // event, for example <img src=a.png>.
-                            var positionRecontClosure = trimedBoundaries.IndexOf(c, 1);
+                            var positionRecontClosure = trimedBoundaries.Length > 0 ? trimedBoundaries.IndexOf(c, 1) : -1;
                             if (positionRecontClosure > 0)
                             {
                                 // Example: span "\"a.png\" alt=\"\"" has its closure at 6, so
@@ -150,7 +150,8 @@ namespace SoldeDex
                                     // plus closure plus 1. This assumes the value begins right
                                     // after "=". In <img src="a.png"> with "src=" at 5, the span
                                     // is 9 to 16.
-                                    var evt = new C_HtmlParserEvent(tagName, attrName, attrValue, positionTagStart, positionTagClose + 1, positionEqualAssignment + attrName.Length + 1, positionEqualAssignment + attrName.Length + (positionRecontClosure + 2));
+                                    int leadingSpace = boundaries.Length - boundaries.TrimStart().Length;
+                                    var evt = new C_HtmlParserEvent(tagName, attrName, attrValue, positionTagStart, positionTagClose + 1, positionEqualAssignment + attrName.Length + 1 + leadingSpace, positionEqualAssignment + attrName.Length + leadingSpace + (positionRecontClosure + 2));
                                     OnHtmlAttribute(this, evt);
                                     if (evt.ValueChanged)
                                     {
@@ -163,7 +164,7 @@ namespace SoldeDex
                                         }
                                         else
                                         {
-                                            htmlSource = htmlSource.Insert(evt.AttrStartPosition, evt.AttrValue);
+                                            htmlSource = htmlSource.Insert(evt.AttrStartPosition, evt.AttrValue + c.ToString());
                                         }
                                     }
                                 }
