@@ -1149,8 +1149,11 @@ namespace TalsaNix
                         WebBrowser browser = new WebBrowser();
                         Uri uri = new Uri(openFileDialogHtml.FileName);
                         browser.Navigate(uri);
-                        // Navigate is asynchronous, so Document may still be empty here. The catch
-                        // then keeps UTF-8.
+                        // Navigate is asynchronous, so the document is loaded first. A browser with no
+                        // engine (Mono) never leaves Uninitialized and has no document; the catch then
+                        // keeps UTF-8.
+                        while (browser.ReadyState != WebBrowserReadyState.Complete && browser.ReadyState != WebBrowserReadyState.Uninitialized)
+                            Application.DoEvents();
                         _importHtmlEncoding = Encoding.GetEncoding(browser.Document.Encoding);
                     }
                     catch
