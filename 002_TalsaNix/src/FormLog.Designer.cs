@@ -147,7 +147,7 @@ namespace TalsaNix
             this.dataGridViewLog.GridColor = System.Drawing.Color.DarkGray;
             this.dataGridViewLog.I_AutoGenerateColumns = false;
             this.dataGridViewLog.I_ColumnHeadersHeightMinimal = 30;
-            this.dataGridViewLog.I_SortColumnAndOrder = global::TalsaNix.Properties.Resources.GenderUndefined;
+            this.dataGridViewLog.I_SortColumnAndOrder = "";
             this.dataGridViewLog.MultiSelect = false;
             this.dataGridViewLog.Name = "dataGridViewLog";
             this.dataGridViewLog.ReadOnly = true;
