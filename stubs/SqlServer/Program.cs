@@ -303,8 +303,12 @@ class Session : ICatalog
         List<List<Tok>> stmts;
         try { stmts = Translator.Split(Translator.Tokenize(sql)); }
         catch (Exception e) { SendException(e); Finish(rpc); return; }
+        bool skip = false;
         foreach (var st in stmts)
         {
+            if (skip) { skip = false; continue; }
+            // IF @@TRANCOUNT > 0 runs the statement after it only inside a transaction.
+            if (st.Count == 4 && st[0].Is("IF") && st[1].T.Equals("@@TRANCOUNT", StringComparison.OrdinalIgnoreCase) && st[2].IsOp(">") && st[3].T == "0") { skip = !_inTx; continue; }
             try { Statement(st, prms); }
             catch (Exception e) { SendException(e); }
         }
