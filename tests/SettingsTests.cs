@@ -153,6 +153,11 @@ namespace TalsaNix.Tests
         public void AnImapAccountIsKeptAsImapAndTestedOverImap()
         {
             Assert.Contains("Succeeded", AddAccountAndTest("secret", "IMAP"));
+            // Opened again for editing, the account shows as IMAP with its folder and stays IMAP.
+            Click(Top<FormSetting>(), "buttonIncServerEdit_Click");
+            Assert.Equal("IMAP", Get<ComboBox>(Top<FormSettingPop3Imap>(), "comboBoxServerType").Text);
+            Assert.True(Get<TextBox>(Top<FormSettingPop3Imap>(), "textBoxIMAPDirectory").Visible);
+            Click(Top<FormSettingPop3Imap>(), "buttonSave_Click");
             Click(Top<FormSetting>(), "buttonSave_Click");
             Assert.Equal("IMAP", Scalar("Select Pop_ServerType From Table_Pop"));
         }
@@ -250,12 +255,18 @@ namespace TalsaNix.Tests
         [Fact]
         public void ALogEntryIsShownAndTheLogCleared()
         {
+            for (int i = 0; i < 150; i++)
+                C_DataModulSql.Execute(Program.DataModul.DbConnection, null, "Insert Into Table_Log (Log_Date, Log_Message) Values (@D, 'Old entry')", "@D", new DateTime(2020, 1, 1));
             new C_Log(Program.DataModul).Add(new InvalidOperationException("Settings log entry"));
             var form = Open(settingGroup.BasicSetting);
             Click(form, "buttonLog_Click");
             var log = Top<FormLog>();
             Assert.Contains(Get<DataTable>(log, "tableLog").Rows.Cast<DataRow>(), r => (string)r["Log_Message"] == "Settings log entry");
             Assert.Contains(Get<DataGridView>(log, "dataGridViewLog").Rows.Cast<DataGridViewRow>(), r => "InvalidOperationException".Equals(r.Cells["ColumnLogType"].Value));
+            // The filter applied on the last page counts the entries before it reads the page.
+            Click(log, "buttonFilterSet_Click");
+            Click(log, "buttonFilterApply_Click");
+            Assert.Contains(Get<DataTable>(log, "tableLog").Rows.Cast<DataRow>(), r => (string)r["Log_Message"] == "Settings log entry");
             using (new Dialogs(DialogResult.Yes))
                 Click(log, "buttonDelete_Click");
             Assert.Empty(Get<DataTable>(log, "tableLog").Rows);
@@ -329,6 +340,11 @@ namespace TalsaNix.Tests
             Answered(() => Click(page, "buttonCreatePage_Click"), file);
             Assert.Contains("$pageTitle = \"Our news\";", File.ReadAllText(file));
             Assert.Contains("#backToMainPage a { color: #123456; }", File.ReadAllText(Path.Combine(Path.GetDirectoryName(file), "emasubscribe.css")));
+            // A quote and a dollar sign in a text are escaped in the PHP string.
+            file = Path.Combine(TempDir(), "quoted.php");
+            Set(page, "textBox_pageTitle", "Our \"news\" $5");
+            Answered(() => Click(page, "buttonCreatePage_Click"), file);
+            Assert.Contains("$pageTitle = \"Our \\\"news\\\" \\$5\";", File.ReadAllText(file));
         }
 
         [Fact]
