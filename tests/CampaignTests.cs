@@ -244,7 +244,7 @@ namespace TalsaNix.Tests
             Directory.CreateDirectory(dir);
             using (var picture = new System.Drawing.Bitmap(4, 4))
                 picture.Save(Path.Combine(dir, "pic.png"), System.Drawing.Imaging.ImageFormat.Png);
-            File.WriteAllText(html, "<html><body><p>Picture</p><img src=\"pic.png\"></body></html>");
+            File.WriteAllText(html, "<html><body><p>Picture</p><img src=\"pic.png\"><img src= \"pic.png\"><img src=pic.png alt=\"p\"></body></html>");
             var edit = NewCampaign(OpenList(), "Picture news", "picture");
             Get<OpenFileDialog>(edit, "openFileDialogHtml").FileName = html;
             FileDialog(() => Click(edit, "toolStripMenuItemImportHtmlFile_Click"));
@@ -252,6 +252,10 @@ namespace TalsaNix.Tests
             var mime = MimeKit.MimeMessage.Load(new MemoryStream((byte[])Scalar("SELECT Camp_Mime FROM Table_Campaign WHERE Camp_Name = 'Picture news'")));
             string cid = System.Text.RegularExpressions.Regex.Match(mime.HtmlBody, "src=\"cid:([^\"]+)\"").Groups[1].Value;
             Assert.Contains(mime.BodyParts, p => p.ContentType.MediaType == "image" && p.ContentId == cid);
+            // The same picture again, after a space and unquoted before another attribute, refers to the same part.
+            Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(mime.HtmlBody, "src= ?\"?cid:" + cid + "[\" ]").Count);
+            Assert.Contains(" alt=\"p\"", mime.HtmlBody);
+            Assert.DoesNotContain("\"\"", mime.HtmlBody);
             I_FormUtils.CloseActualForm();
         }
 
@@ -418,7 +422,13 @@ namespace TalsaNix.Tests
                 var group = Top<FormCampaignGroupEdit>();
                 Get<TextBox>(group, "textBoxName").Text = "Group A";
                 Click(group, "buttonSave_Click");
-                I_FormUtils.CloseForm(groups);
+                // A second group of the same name is listed too, with no error.
+                C_DataModulSql.Execute(Program.DataModul.DbConnection, null, "INSERT INTO Table_CampaignGroup (CampG_GUID, CampG_Name) VALUES (@Guid, 'Group A')", "@Guid", Guid.NewGuid().ToString("N"));
+                using (var dialogs = new Dialogs(DialogResult.OK))
+                {
+                    I_FormUtils.CloseForm(groups);
+                    Assert.Empty(dialogs.Shown);
+                }
                 int id = Convert.ToInt32(Scalar("SELECT CampG_ID FROM Table_CampaignGroup WHERE CampG_Name = 'Group A'"));
 
                 Program.FormMain.bindingSourceCampaignView.Position = Program.FormMain.bindingSourceCampaignView.Find("Camp_Name", "Moved news");
