@@ -115,9 +115,9 @@ namespace TalsaNix
             labelUnsubscribeEmailDescription.Visible = false;
             textBoxUnsubscribeUrl.Text = C_Functions.GetUserValueString("UnsubscribeUrl", Resources.URL_UnsubscribeExample);
 
-            // Index 1 matches kEmail. In this mode the URL is fixed and read-only, and the
-            // recipient field becomes visible.
-            if (comboBoxUnsubscribeWay.SelectedIndex == 1)
+            // In e-mail mode the URL is fixed and read-only, and the recipient field becomes
+            // visible.
+            if (comboBoxUnsubscribeWay.SelectedIndex == kEmail)
             {
                 textBoxUnsubscribeUrl.ReadOnly = true;
                 textBoxUnsubscribeUrl.Text = Resources.URL_EvraLiaUnsubscribe;
