@@ -158,9 +158,8 @@ public class C_Exception : TalsaNix.I_Form
 
     private void FormException_KeyDown(object sender, KeyEventArgs e)
     {
-        // Ctrl+S (key value 83) replaces the details with the bare stack traces and opens the
-        // details pane.
-        if ((e.Control) && (e.KeyValue == 83))
+        // Ctrl+S replaces the details with the bare stack traces and opens the details pane.
+        if ((e.Control) && (e.KeyCode == Keys.S))
         {
             textBoxDetails.Text = Exception.StackTrace;
 
