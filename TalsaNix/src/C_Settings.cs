@@ -20,10 +20,6 @@ namespace TalsaNix
         /// back to null.
         /// </summary>
         DbConnection _dbConnection;
-        /// <summary>
-        /// Caller's transaction passed on from SetValue(DataRow) to the value overload.
-        /// </summary>
-        private DbTransaction _outerTransaction;
 
         /// <summary>
         /// Constructor
@@ -240,20 +236,13 @@ namespace TalsaNix
 
                     // Set_UserGuid and Set_CampaignGuid must both parse as GUIDs here; empty text
                     // throws FormatException.
-                    _outerTransaction = dbTransaction;
-                    try
-                    {
-                        return SetValue(new System.Guid(Global_FunLib.GetFieldValueString(row, "Set_UserGuid")),
-                                        new System.Guid(Global_FunLib.GetFieldValueString(row, "Set_CampaignGuid")),
-                                        Global_FunLib.GetFieldValueString(row, "Set_GroupName"),
-                                        Global_FunLib.GetFieldValueString(row, "Set_Name"),
-                                        row["Set_Value"],
-                                        orderIndex);
-                    }
-                    finally
-                    {
-                        _outerTransaction = null;
-                    }
+                    return SetValue(new System.Guid(Global_FunLib.GetFieldValueString(row, "Set_UserGuid")),
+                                    new System.Guid(Global_FunLib.GetFieldValueString(row, "Set_CampaignGuid")),
+                                    Global_FunLib.GetFieldValueString(row, "Set_GroupName"),
+                                    Global_FunLib.GetFieldValueString(row, "Set_Name"),
+                                    row["Set_Value"],
+                                    orderIndex,
+                                    dbTransaction);
                 }
                 else
                 {
@@ -339,8 +328,9 @@ namespace TalsaNix
         /// <param name="name">Name of Value</param>
         /// <param name="value">Value</param>
         /// <param name="orderIndex">Order index</param>
+        /// <param name="outerTransaction">The caller's transaction, neither committed nor rolled back here</param>
         /// <returns>Number of effected rows: 1 is OK, -1 bad argument</returns>
-        public int SetValue(System.Guid userGuid, System.Guid campaignGuid, string groupName, string name, object value, int orderIndex = 0)
+        public int SetValue(System.Guid userGuid, System.Guid campaignGuid, string groupName, string name, object value, int orderIndex = 0, DbTransaction outerTransaction = null)
         {
             int result = -1;
 
@@ -357,7 +347,7 @@ namespace TalsaNix
                 Open();
                 // The caller's transaction, or a new one started before the count, is shared by the
                 // check and the write.
-                dbTransaction = _outerTransaction ?? _dbConnection.BeginTransaction();
+                dbTransaction = outerTransaction ?? _dbConnection.BeginTransaction();
                 DbCommand dbCommand = C_DataModul.CreateDbCommand(sql, _dbConnection, dbTransaction);
                 object obj = dbCommand.ExecuteScalar();
                 int exeRes = 0;
@@ -417,14 +407,14 @@ namespace TalsaNix
 
                 dbCommand = C_DataModul.CreateDbCommand(sqlNonquery, _dbConnection, dbTransaction);
                 result = dbCommand.ExecuteNonQuery();
-                if (dbTransaction != _outerTransaction)
+                if (dbTransaction != outerTransaction)
                     dbTransaction.Commit();
             }
             catch
             {
                 // After Commit the transaction's Connection is null, so a failure past that point
                 // is rethrown without calling Rollback.
-                if (dbTransaction != null && dbTransaction != _outerTransaction && dbTransaction.Connection != null)
+                if (dbTransaction != null && dbTransaction != outerTransaction && dbTransaction.Connection != null)
                 {
                     dbTransaction.Rollback();
                 }
