@@ -568,6 +568,7 @@ namespace TalsaNix
                         allTransaction.Rollback();
                 }
                 catch { }
+                throw;
             }
             finally
             {
@@ -691,12 +692,14 @@ namespace TalsaNix
                 Guid subsGuid =  Guid.Empty;
                 try
                 {
+                    // A deleted row keeps its values only as the original version
+                    DataRowVersion version = rowSubscriber.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Default;
                     // Update SubscriberList Guid Value
-                    subsGuid = Global_FunLib.GuidFromObject(rowSubscriber["Subs_GUID"]);
+                    subsGuid = Global_FunLib.GuidFromObject(rowSubscriber["Subs_GUID", version]);
 
                     
                     // Email address before otherwise could be row retrieved from database
-                    email = C_Functions.GetFieldValueString(rowSubscriber, "Subs_Email");
+                    email = Convert.ToString(rowSubscriber["Subs_Email", version]);
                     //Clear all current SubscriberBind records for subscriber
 
                     string sqlDelete = @"DELETE
@@ -729,7 +732,7 @@ VALUES ";
                                     sqlWhereDelSubscribers += " OR ";
 
                                 sqlWhereDelSubscribers += string.Format(" (Unsub_Email = '{0}' AND Unsub_SubsLGuid = '{1}') ",
-                                    (Global_FunLib.GetFieldValueString(rowSubscriber, "Subs_Email") ?? string.Empty).Replace("'", "''"), subsListGuid.ToString("N"));
+                                    email.Replace("'", "''"), subsListGuid.ToString("N"));
                             }
                             else
                                 updateSubsListMode = SubscriberListModeEnum.Delete;
@@ -826,7 +829,10 @@ VALUES ";
                         DbCommand cmdBind = C_DataModul.CreateDbCommand(sqlDelete + ";\r\n\r\n" + sqlInsert, dbConnection, transactionSubscriber);
                         recCount += cmdBind.ExecuteNonQuery();
                     }
-                    catch { }
+                    catch
+                    {
+                        throw;
+                    }
 
                     if (commitSubscriberBindingChanges)
                     {
@@ -1236,6 +1242,8 @@ VALUES ";
                                 try
                                 {
                                     recCount += UpdateSubscriberRow(dataAdapter, rowSubscriber, transaction, UpdateRowModeEnum.ByEmail);
+                                    // The existing subscriber keeps its own GUID and joins the list
+                                    AddSubsriberToSubscriberList(subscriberListGuid, Global_FunLib.GuidFromObject(SubscriberExists(Global_FunLib.GetFieldValueString(rowSubscriber, "Subs_Email"), dbConnection, transaction)), transaction);
                                     transaction.Commit();
                                 }
                                 catch
@@ -1245,6 +1253,8 @@ VALUES ";
                                     throw;
                                 }
                             }
+                            else
+                                throw;
                         }
                         break;
                     case DataRowState.Modified:
@@ -1263,7 +1273,7 @@ VALUES ";
                         }
                         break;
                     case DataRowState.Deleted:
-                        recCount += DeleteSubscribers(dbConnection, subscriberListGuid, Global_FunLib.GuidFromObject(rowSubscriber["Subs_Guid"]));
+                        recCount += DeleteSubscribers(dbConnection, subscriberListGuid, Global_FunLib.GuidFromObject(rowSubscriber["Subs_Guid", DataRowVersion.Original]));
                         break;
                 }
             }
@@ -1893,7 +1903,7 @@ VALUES ";
             try
             {
                 string sql = "Select Count(Unsub_Guid) From Table_Unsubscribe Where ";
-                sql += " (Unsub_Email = '" + (email ?? string.Empty).Replace("'", "''") + "' AND (Unsub_SubsLGuid is null OR Unsub_SubsLGuid = '' OR Unsub_SubsLGuid = '" + subscriberListGuid.ToString("N") + "' ) ";
+                sql += " (Unsub_Email = '" + (email ?? string.Empty).Replace("'", "''") + "' AND (Unsub_SubsLGuid is null OR Unsub_SubsLGuid = '' OR Unsub_SubsLGuid = '" + subscriberListGuid.ToString("N") + "' )) ";
                 
                 DbCommand cmd = C_DataModul.CreateDbCommand(sql, dbConnection, dbTransaction);
                 object obj = cmd.ExecuteScalar();
