@@ -1013,7 +1013,9 @@ namespace TalsaNix
                 result = dbCmdMax.ExecuteScalar();
             }
             catch
-            { }
+            {
+                throw;
+            }
             return result;
         }
 
