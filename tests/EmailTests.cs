@@ -85,6 +85,7 @@ namespace TalsaNix.Tests
 
             Assert.Equal("Hello Jan,\r\n \r\n\r\nnews\r\ntips & tricks\r\n Unsubscribe http://example.org/u \r\nBye <3", C_HtmlParser.RemoveHtmlTags(html));
             Assert.Equal("Hello Jan,\r\nnewstips & tricksUnsubscribeBye <3", C_HtmlRemoval.RemoveHtmlTags(html));
+            Assert.Null(C_HtmlRemoval.RemoveHtmlTags(null));
         }
     }
 }

@@ -70,9 +70,9 @@ public static class C_HtmlRemoval
     /// </summary>
     public static string RemoveHtmlTags(string bodyText)
     {
-        bodyText = StripTagsRegexCompiled(bodyText);
         if (bodyText != null)
         {
+            bodyText = StripTagsRegexCompiled(bodyText);
             bodyText = EasyEmailClassLibrary.Global_Fun.ReplaceStrEx(bodyText, "&lt;", "<");
             bodyText = EasyEmailClassLibrary.Global_Fun.ReplaceStrEx(bodyText, "&gt;", ">");
             bodyText = EasyEmailClassLibrary.Global_Fun.ReplaceStrEx(bodyText, "&nbsp;", " ");
