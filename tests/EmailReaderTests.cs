@@ -42,7 +42,7 @@ namespace TalsaNix.Tests
         {
             Sql("Delete From Table_Pop");
             Sql("Delete From Table_Word");
-            Sql("Insert Into Table_Word (Word_GUID, Word_Command, Word_SubjectFormat) Values ('" + Guid.NewGuid().ToString("N") + "', 'U', 'unsubscribe'), ('" + Guid.NewGuid().ToString("N") + "', 'S', 'subscribe([[ID]])')");
+            Sql("Insert Into Table_Word (Word_GUID, Word_Command, Word_SubjectFormat) Values ('" + Guid.NewGuid().ToString("N") + "', 'U', 'unsubscribe'), ('" + Guid.NewGuid().ToString("N") + "', 'S', 'subscribe([[ID]])'), ('" + Guid.NewGuid().ToString("N") + "', 'U', 'leave[[ID]]')");
         }
 
         // Check e-mail as the tile runs it; the texts of the date and result dialogs.
@@ -71,7 +71,9 @@ namespace TalsaNix.Tests
             string[] files = new[] {
                 Maildir + "|From: Mail System <mail@example.net>\r\nSubject: Nicht zustellbar " + t + "\r\nContent-Type: message/rfc822\r\n\r\nTo: " + bounced + "\r\nSubject: News\r\n\r\nHi\r\n",
                 dir + "|From: " + gone + "\r\nSubject: unsubscribe " + t + "\r\n\r\nBye\r\n",
-                dir + "|From: " + joins + "\r\nSubject: subscribe(" + list + ") [#] " + t + "\r\n\r\n[FirstName=\"Eva\"]\r\n" }
+                dir + "|From: " + joins + "\r\nSubject: subscribe(" + list + ") [#] " + t + "\r\n\r\n[FirstName=\"Eva\"]\r\n",
+                // Stored, though no list id follows the word.
+                dir + "|From: " + gone + "\r\nSubject: leave " + t + "\r\n\r\nBye\r\n" }
                 .Select(m => { string f = Path.Combine(m.Split('|')[0], "new", Guid.NewGuid().ToString("N")); File.WriteAllText(f, m.Split('|')[1]); return Path.GetFileName(f); }).ToArray();
             Func<string[]> left = () => files.SelectMany(f => Directory.GetFiles(Maildir, f + "*", SearchOption.AllDirectories)).ToArray();
             string stored = "Select Count(*) From Table_IncomingEmail Where Down_Subject Like '%" + t + "'";
@@ -79,7 +81,7 @@ namespace TalsaNix.Tests
             {
                 string info = Read();
                 Assert.Contains(string.Join(Environment.NewLine, "Subscribed: 1", "Unsubscribed: 1", "Returned messages: 1"), info);
-                Assert.Equal(3, Sql(stored));
+                Assert.Equal(4, Sql(stored));
                 Assert.Equal(1, Sql("Select Subs_ReturnCount From Table_Subscriber Where Subs_Email = '" + bounced + "'"));
                 Assert.Contains(Main.DataModulSubscriber.GetSubscribers(Program.DataModul.DbConnection, new Guid(list), SubscribersViewType.UnsubscribedAddresses).Rows.Cast<DataRow>(), r => (string)r["Subs_Email"] == gone);
                 Assert.Contains(Main.DataModulSubscriber.GetSubscribers(Program.DataModul.DbConnection, new Guid(list), SubscribersViewType.SubscribedAddresses).Rows.Cast<DataRow>(), r => (string)r["Subs_Email"] == joins);
@@ -87,7 +89,7 @@ namespace TalsaNix.Tests
                 Assert.Equal(files[0], Path.GetFileName(Assert.Single(left())).Split(':')[0]);
 
                 Read();
-                Assert.Equal(3, Sql(stored));
+                Assert.Equal(4, Sql(stored));
                 Assert.Equal(1, Sql("Select Subs_ReturnCount From Table_Subscriber Where Subs_Email = '" + bounced + "'"));
             }
             finally

@@ -70,6 +70,7 @@ namespace TalsaNix
             }
 
             _dateCommandFrom = dateCommandFrom;
+            _folders = folders;
 
 
             _dataModulSubscriber = new C_DataModulSubscriber(_dataModul.DbConnection);
@@ -1064,7 +1065,7 @@ WHERE        (Table_IncomingEmail.Down_Server = @Down_Server) AND (Table_Incomin
                                     insWordPos2 = subject.IndexOf(sWordPos2, ind + sWord.Length, len, System.StringComparison.CurrentCultureIgnoreCase);
                                 }
 
-                                if (insWordPos2 > ind)
+                                if (insWordPos2 > ind && insWordPos2 <= subject.Length)
                                 {//validni nalezeni parametru
                                     //otestuj validitu parametru
                                     if (!bHasGuid && useSeparator)
