@@ -311,6 +311,7 @@ namespace TalsaNix.Tests
         public void AFullExportOfAllListsKeepsItsColumnsAndIgnoresAnUntickedFilter()
         {
             Import(NewList("Full export"), "full@export2.example", "other@export2.example");
+            C_DataModul.ExecuteNonQuery(Program.DataModul.DbConnection, "UPDATE Table_Subscriber SET Subs_FirstName = 'Ann; Lee' WHERE Subs_Email = 'full@export2.example'");
             var address = OpenAddress("");
             ((UsFilterLib.C_FilterPanel)Member(address, "c_FilterPanelSubscriber")).XmlString = "<Filter><Condition Join='AND' Field='Subs_Email' Operator='=' Value='full@export2.example'/></Filter>";
             Click(address, "buttonFilterSet_Click");
@@ -327,6 +328,7 @@ namespace TalsaNix.Tests
                 int email = Array.IndexOf(lines[0].Split(';'), "Subs_Email");
                 Assert.Contains(lines, l => l.Split(';')[email] == "full@export2.example");
                 Assert.Contains(lines, l => l.Split(';')[email] == "other@export2.example");
+                Assert.Contains(lines, l => l.Contains(";\"Ann; Lee\";"));
             }
             finally
             {

@@ -116,10 +116,12 @@ namespace TalsaNix
                                 }
                                 else
                                 {
-                                    // Values are written as they are, with no quoting, so a value
-                                    // containing ';' or a line break splits into extra fields or
-                                    // lines.
-                                    addressLine += charSeparator + dataRow[dataColumn].ToString();
+                                    // A value containing ';', a quote or a line break is written
+                                    // in quotes, with its quotes doubled, so it stays one field.
+                                    string value = dataRow[dataColumn].ToString();
+                                    if (value.IndexOfAny(new char[] { charSeparator, '"', '\r', '\n' }) >= 0)
+                                        value = "\"" + value.Replace("\"", "\"\"") + "\"";
+                                    addressLine += charSeparator + value;
                                 }
                             }
                         }
