@@ -463,12 +463,17 @@ namespace TalsaNix
             }
 
             // This clause always starts with AND, so a name or a group must be given for the WHERE
-            // text to begin with a condition.
+            // text to begin with a condition. An empty GUID means a row stored without one, as
+            // SetValue stores it.
             if (userGuid != System.Guid.Empty)
-                where += " AND Set_UserGuid='" + userGuid + "' ";
+                where += " AND Set_UserGuid='" + userGuid.ToString("N") + "' ";
+            else
+                where += " AND Set_UserGuid IS NULL ";
 
             if (campaignGuid != System.Guid.Empty)
-                where += " AND Set_CampaignGuid='" + campaignGuid + "' ";
+                where += " AND Set_CampaignGuid='" + campaignGuid.ToString("N") + "' ";
+            else
+                where += " AND Set_CampaignGuid IS NULL ";
 
             return where;
         }
