@@ -170,6 +170,14 @@ namespace TalsaNix.Tests
                     SaveAndClose(edit);
                 Assert.Equal(choice == "OK", Scalar("SELECT Camp_DateSchedule FROM Table_Campaign WHERE Camp_Name = 'Scheduled news'") is DateTime);
             }
+            // A rename closed with No is thrown away.
+            Click(list, "buttonEdit_Click");
+            var again = Top<FormCampaignEdit>();
+            Get<TextBox>(again, "textBoxCampaignName").Text = "Renamed news";
+            again.ValidateChildren();
+            using (new Dialogs(DialogResult.No))
+                I_FormUtils.CloseForm(again);
+            Assert.False(Program.FormMain.c_DataSetCampaign.HasChanges());
             I_FormUtils.CloseActualForm();
         }
 
@@ -240,7 +248,7 @@ namespace TalsaNix.Tests
         [Fact]
         public void AnImportedPagesImageIsSavedAsAPartCarryingTheContentIdOfItsCid()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), html = Path.Combine(dir, "page.html");
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "-obrázky"), html = Path.Combine(dir, "page.html");
             Directory.CreateDirectory(dir);
             using (var picture = new System.Drawing.Bitmap(4, 4))
                 picture.Save(Path.Combine(dir, "pic.png"), System.Drawing.Imaging.ImageFormat.Png);
@@ -248,6 +256,13 @@ namespace TalsaNix.Tests
             var edit = NewCampaign(OpenList(), "Picture news", "picture");
             Get<OpenFileDialog>(edit, "openFileDialogHtml").FileName = html;
             FileDialog(() => Click(edit, "toolStripMenuItemImportHtmlFile_Click"));
+            // Saved as HTML, the picture from the folder with a non-ASCII name is copied beside the page.
+            string page = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "page.html");
+            Directory.CreateDirectory(Path.GetDirectoryName(page));
+            Get<SaveFileDialog>(edit, "saveFileDialogHtml").FileName = page;
+            FileDialog(() => Click(edit, "saveAsHTMLToolStripMenuItem_Click"));
+            Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(page), "pic.png")));
+            Assert.Contains("src=\"pic.png\"", File.ReadAllText(page));
             SaveAndClose(edit);
             var mime = MimeKit.MimeMessage.Load(new MemoryStream((byte[])Scalar("SELECT Camp_Mime FROM Table_Campaign WHERE Camp_Name = 'Picture news'")));
             string cid = System.Text.RegularExpressions.Regex.Match(mime.HtmlBody, "src=\"cid:([^\"]+)\"").Groups[1].Value;
@@ -288,7 +303,16 @@ namespace TalsaNix.Tests
                 "' /><Condition Join='AND' Field='Subs_DateOfBirth' Operator='Empty' Value='' /></Filter>";
             using (new Dialogs(DialogResult.OK))
                 Assert.Equal("1", recipients());
-            Get<Button>(edit, "buttonCancel").PerformClick();
+            // After the preview button the editor still asks on closing.
+            tabs.SelectedTab = Get<TabPage>(edit, "tabPageEmailSetting");
+            Pump();
+            Get<Button>(edit, "buttonPreview").PerformClick();
+            I_FormUtils.CloseForm(Top<FormCampaignAddressPrev>());
+            using (var dialogs = new Dialogs(DialogResult.No))
+            {
+                I_FormUtils.CloseForm(edit);
+                Assert.Contains(dialogs.Shown, t => t.Contains(Properties.Resources.SaveData));
+            }
             I_FormUtils.CloseActualForm();
         }
 

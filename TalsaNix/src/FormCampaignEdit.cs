@@ -768,13 +768,13 @@ namespace TalsaNix
                         {
                             // Overwrites an existing file with the same name. Two images with the
                             // same name from different folders end up as one file.
-                            File.Copy(uri.AbsolutePath, _importHtmlPath + "\\" + Path.GetFileName(uri.AbsolutePath), true);
+                            File.Copy(uri.LocalPath, _importHtmlPath + "\\" + Path.GetFileName(uri.LocalPath), true);
                         }
                         catch (Exception ex)
                         {
                             C_Exception.ShowException(ex);
                         }
-                        e.AttrValue = Path.GetFileName(uri.AbsolutePath);
+                        e.AttrValue = Path.GetFileName(uri.LocalPath);
                     }
                 }
             }
@@ -2159,6 +2159,8 @@ namespace TalsaNix
                     return;
                 case DialogResult.No:
                     Cancel();
+                    // EndEdit above has already committed the edits, so they are rejected here.
+                    Program.FormMain.c_DataSetCampaign.RejectChanges();
                     return;
                 case DialogResult.Yes:
                     // Validation failure keeps the form open on the settings tab, so nothing is
@@ -2961,7 +2963,7 @@ namespace TalsaNix
             // buttonClearFilter
             // 
             this.buttonClearFilter.BackColor = System.Drawing.SystemColors.ControlDark;
-            this.buttonClearFilter.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonClearFilter.DialogResult = System.Windows.Forms.DialogResult.None;
             resources.ApplyResources(this.buttonClearFilter, "buttonClearFilter");
             this.buttonClearFilter.ForeColor = System.Drawing.Color.White;
             this.buttonClearFilter.Name = "buttonClearFilter";
@@ -2983,7 +2985,7 @@ namespace TalsaNix
             // buttonScheduler
             // 
             this.buttonScheduler.BackColor = System.Drawing.SystemColors.ControlDark;
-            this.buttonScheduler.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonScheduler.DialogResult = System.Windows.Forms.DialogResult.None;
             resources.ApplyResources(this.buttonScheduler, "buttonScheduler");
             this.buttonScheduler.ForeColor = System.Drawing.Color.White;
             this.buttonScheduler.Image = global::TalsaNix.Properties.Resources.SchedulerW26;
@@ -3061,7 +3063,7 @@ namespace TalsaNix
             // buttonPreview
             // 
             this.buttonPreview.BackColor = System.Drawing.SystemColors.ControlDark;
-            this.buttonPreview.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonPreview.DialogResult = System.Windows.Forms.DialogResult.None;
             resources.ApplyResources(this.buttonPreview, "buttonPreview");
             this.buttonPreview.ForeColor = System.Drawing.Color.White;
             this.buttonPreview.Name = "buttonPreview";
@@ -3071,7 +3073,7 @@ namespace TalsaNix
             // buttonRemoveSubscribeList
             // 
             this.buttonRemoveSubscribeList.BackColor = System.Drawing.SystemColors.ControlDark;
-            this.buttonRemoveSubscribeList.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonRemoveSubscribeList.DialogResult = System.Windows.Forms.DialogResult.None;
             resources.ApplyResources(this.buttonRemoveSubscribeList, "buttonRemoveSubscribeList");
             this.buttonRemoveSubscribeList.ForeColor = System.Drawing.Color.White;
             this.buttonRemoveSubscribeList.Name = "buttonRemoveSubscribeList";
@@ -3081,7 +3083,7 @@ namespace TalsaNix
             // buttonAddSubscribeList
             // 
             this.buttonAddSubscribeList.BackColor = System.Drawing.SystemColors.ControlDark;
-            this.buttonAddSubscribeList.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonAddSubscribeList.DialogResult = System.Windows.Forms.DialogResult.None;
             resources.ApplyResources(this.buttonAddSubscribeList, "buttonAddSubscribeList");
             this.buttonAddSubscribeList.ForeColor = System.Drawing.Color.White;
             this.buttonAddSubscribeList.Name = "buttonAddSubscribeList";
